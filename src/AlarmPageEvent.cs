@@ -44,7 +44,7 @@ namespace BellaTor
 
             // 设置线条样式
             cb.SetLineWidth(0.5f);
-            cb.SetColorStroke(BaseColor.BLACK);
+            cb.SetColorStroke(BaseColor.Black);
 
             float y = pageSize.GetBottom(LineYPosition);
 

@@ -435,7 +435,7 @@ namespace BellaTor
                 filePath = fileDialog.FileName;
                 // Stores the folder of the chosen file so the next open dialog starts there. For
                 // C:\data\a.dlk the stored value is C:\data.
-                ini.Write("file", "path", filePath.Remove(filePath.LastIndexOf('\\')));//记住这个路径下次再打开文件的时候默认路径还是这个路径
+                ini.Write("file", "path", Path.GetDirectoryName(filePath));//记住这个路径下次再打开文件的时候默认路径还是这个路径
             }
 
             if (filePath == "") return;

@@ -9,18 +9,18 @@ namespace BellaTor
     public class PDF
     {
         // 字体
-        static iTextSharp.text.Font ChFont7 = new iTextSharp.text.Font(BaseFont.CreateFont(Path.Combine(Application.StartupPath, "simsun.ttc,1"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.RED);
+        static iTextSharp.text.Font ChFont7 = new iTextSharp.text.Font(BaseFont.CreateFont(Path.Combine(Application.StartupPath, "simsun.ttc,1"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7,iTextSharp.text.Font.BOLD,iTextSharp.text.BaseColor.Red);
         /// <summary>
         /// Index 1 selects the second face in the simsun.ttc collection, read from the startup
         /// folder; IDENTITY_H allows Chinese text, and the font is not embedded.
         /// </summary>
-        static iTextSharp.text.Font ChFont8 = new iTextSharp.text.Font(BaseFont.CreateFont(Path.Combine(Application.StartupPath, "simsun.ttc,1"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+        static iTextSharp.text.Font ChFont8 = new iTextSharp.text.Font(BaseFont.CreateFont(Path.Combine(Application.StartupPath, "simsun.ttc,1"), BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
 
 
         public static void ExportToPdf(string filePath)
         {
             // Landscape A4 is 842 × 595 points.
-            Document document = new Document(PageSize.A4_LANDSCAPE);
+            Document document = new Document(PageSize.A4.Rotate());
             try
             {
                 PdfWriter.GetInstance(document, new FileStream(filePath, FileMode.Create));
@@ -66,9 +66,7 @@ namespace BellaTor
                 document.Close();
             }
 
-           // The folder is the text before the last backslash; a path with none makes LastIndexOf
-           // return -1 and Substring throw.
-           var filedir = filePath.Substring(0,filePath.LastIndexOf("\\"));
+           var filedir = System.IO.Path.GetDirectoryName(filePath);
             AddTB(filePath, filedir + "\\lya.pdf");
         }
 

@@ -27,9 +27,9 @@ namespace BellaTor
          /// is first used and are shared by every generator. They are not embedded, so the font
          /// must be available wherever the PDF is viewed.
          /// </summary>
-         static iTextSharp.text.Font ChFont7red = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.RED);
-         static iTextSharp.text.Font ChFont7black = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
-         static iTextSharp.text.Font ChFont8 = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.BLACK);
+         static iTextSharp.text.Font ChFont7red = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Red);
+         static iTextSharp.text.Font ChFont7black = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 7, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
+         static iTextSharp.text.Font ChFont8 = new iTextSharp.text.Font(BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED), 8, iTextSharp.text.Font.BOLD, iTextSharp.text.BaseColor.Black);
 
         public PdfGenerator()
         {
@@ -837,7 +837,7 @@ namespace BellaTor
             cell.Border = 0;
             cell.Padding = 3;
 
-            cell.BackgroundColor = BaseColor.LIGHT_GRAY; // 背景色
+            cell.BackgroundColor = BaseColor.LightGray; // 背景色
             cell.HorizontalAlignment = Element.ALIGN_LEFT;
             return cell;
         }

@@ -112,7 +112,7 @@ namespace BellaTor
                 datalist = new Dictionary<string, DLKFile>();
                 // Only the folder of the chosen file is used, and every file in it whose extension
                 // equals Program.filehouzui is loaded. The comparison is case-sensitive.
-                string path = m_FileDialog.FileName.Substring(0, m_FileDialog.FileName.LastIndexOf("\\"));
+                string path = Path.GetDirectoryName(m_FileDialog.FileName);
                 DirectoryInfo root = new DirectoryInfo(path);
                 FileInfo[] infos = root.GetFiles();
                 if (infos.Any())
@@ -463,7 +463,7 @@ namespace BellaTor
         /// </summary>
         private void addtext(GraphPane myPane, Color c,double v, string t)
         {
-            var l = myPane.YAxis.AddHLine(c, null);
+            var l = myPane.AddHLine(c, null);
             l.Style = DashStyle.Dash;
             l.Value = v;
             l.Tag = t;
@@ -902,7 +902,7 @@ namespace BellaTor
                 string fontPath = Application.StartupPath + "\\simsun.ttc,1";
                 BaseFont basefont = BaseFont.CreateFont(fontPath, BaseFont.IDENTITY_H, false);//创建字体
                 iTextSharp.text.Font wordfont = new iTextSharp.text.Font(basefont, 8);
-                wordfont.Color = BaseColor.BLACK;
+                wordfont.Color = BaseColor.Black;
                 PdfContentByte cb = writer.DirectContent;
                 cb.SetCharacterSpacing( 1.3f);
                 Phrase footer = new Phrase(string.Format("第{0}页", writer.PageNumber), wordfont);
