@@ -663,7 +663,7 @@ namespace BellaTor
                     for (int i = getbytes.Length; i < len - getbytes.Length; i++)
                         name[index + i] = 0x00;
                 }
-                name[len + 2] = CRC.ADD2(name.Take(len + 1).ToArray());
+                name[len + 2] = CRC.ADD2(name.Take(len + 2).ToArray());
 
                 string res = Send(name, out result);
                 if (res == "Success")
@@ -708,8 +708,8 @@ namespace BellaTor
                 bits = "0";
 
                 
-                if (m.stopmodel[1]) bits = "1";
-                if (m.stopmodel[2]) bits = "1" + bits; else bits = "0" + bits;
+                if (m.stopmodel[2]) bits = "1";
+                if (m.stopmodel[1]) bits = "1" + bits; else bits = "0" + bits;
 
                 bits = bits.PadLeft(8, '0');
                 devinf[9] = Convert.ToByte(bits, 2);
