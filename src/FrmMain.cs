@@ -408,7 +408,7 @@ namespace BellaTor
 
         private void 退出系统ToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Application.Exit();
+            Close();
         }
 
         private void 帮助ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,12 +1,22 @@
 using System;
-using System.Drawing;
 using System.Windows.Forms;
 
 namespace BellaTor
 {
-    // SKELETON: replaced by the issue that owns this form.
     public partial class 关于 : Form
     {
-        public 关于() { }
+        public 关于()
+        {
+            InitializeComponent();
+            Text = Language.GetMessage("guanyu", "关于");
+            label名称.Text = Program.softname;
+            label版本.Text = Language.GetMessage("version", "版本") + " " + Program.softver;
+            button确定.Text = Language.GetMessage("ok", "确定");
+        }
+
+        private void button确定_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
     }
 }
