@@ -63,6 +63,7 @@ namespace BellaTor
                     tj(m.td1tjinfo, "max"), tj(m.td1tjinfo, "min"), tj(m.td1tjinfo, "avg"),
                     tj(m.td2tjinfo, "max"), tj(m.td2tjinfo, "min"), tj(m.td2tjinfo, "avg"), m.note);
             }
+            dataGridView1.AutoResizeColumns();
             dataGridView1.ClearSelection();
         }
 
