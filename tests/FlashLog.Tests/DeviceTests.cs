@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using BellaTor;
 using Xunit;
 
@@ -51,6 +54,63 @@ namespace FlashLog.Tests
         static string Local(long deviceSeconds, int zoneHours)
         {
             return new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(deviceSeconds - zoneHours * 3600).ToLocalTime().ToString(Program.timeformat);
+        }
+
+        static object Member(FrmMain frm, string name)
+        {
+            return typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
+        }
+
+        /// <summary>Clicks 设备识别 (as the start does) and pumps messages until detection and any download end.</summary>
+        static FrmMain Detect()
+        {
+            FrmMain frm = new FrmMain();
+            IntPtr handle = frm.Handle;
+            typeof(FrmMain).GetMethod("toolStripButton设备识别_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (DateTime.Now < end && !(((ToolStripButton)Member(frm, "toolStripButton设备识别")).Enabled
+                && (Member(frm, "thdownload") == null || !((Thread)Member(frm, "thdownload")).IsAlive)))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            return frm;
+        }
+
+        [Fact]
+        public void DetectionWithoutLoggerDisablesDeviceActions()
+        {
+            Environment.SetEnvironmentVariable("FLASHLOG_DEVICE", null);
+            using (FrmMain frm = Detect())
+            {
+                Assert.Equal(Language.GetMessage("weilianjieshebei", ""), ((ToolStripStatusLabel)Member(frm, "toolStripStatusLabel未连接设备")).Text);
+                Assert.False(((ToolStripButton)Member(frm, "toolStripButton数据下载")).Enabled);
+                Assert.False(((ToolStripMenuItem)Member(frm, "参数配置ToolStripMenuItem")).Enabled);
+                Assert.Null(FrmMain.msystem);
+            }
+        }
+
+        [Fact]
+        public void DetectionFindsTheLoggerAndDownloadsReadingsAndMarksIntoADataFileAndTheFileList()
+        {
+            Device(string.Format("[{0}, 25.3, 60.0], [{1}, -1.5, 70.5], [{2}, 31.2, 55.0]", T0, T0 + 60, T0 + 120),
+                @"{""time"": ""2024-05-01 08:01:00"", ""values"": [30.0, 0.0, 31.2]}");
+            Directory.CreateDirectory(Program.filepath);
+            using (FrmMain frm = Detect())
+            {
+                Assert.Equal(Language.GetMessage("connected", "已连接"), ((ToolStripStatusLabel)Member(frm, "toolStripStatusLabel未连接设备")).Text);
+                Assert.True(((ToolStripButton)Member(frm, "toolStripButton参数设置")).Enabled);
+                Assert.Equal("24050001", FrmMain.msystem.xlh);
+            }
+            string name = Directory.GetFiles(Program.filepath, "24050001_*" + Program.filehouzui).Select(Path.GetFileNameWithoutExtension).Max();
+            DLKFile data = FileManage.getbyname(name);
+            Assert.Equal(new[] { Local(T0, 8) + " 25.3 60", Local(T0 + 60, 8) + " -1.5 70.5", Local(T0 + 120, 8) + " 31.2 55" },
+                data.data.Select(r => r.time + " " + r.td1v + " " + r.td2v));
+            Assert.Equal(new List<float> { 30f, 0f, 31.2f }, data.mark[new DateTime(2024, 5, 1, 8, 1, 0)]);
+            mfile row = Sqlite.queryfile(DateTime.Now.AddHours(-1).ToString(Program.timeformat), DateTime.Now.AddHours(1).ToString(Program.timeformat), name).Single();
+            Assert.Equal(3, row.recordcount);
+            Assert.StartsWith("max:31.2,min:-1.5,avg:18.333", row.td1tjinfo);
+            Assert.StartsWith("max:70.5,min:55,avg:61.8333", row.td2tjinfo);
         }
 
         [Fact]
