@@ -43,10 +43,10 @@ namespace BellaTor
                         mmm.begintime = m.data[0].time;
                         mmm.endtime = m.data[m.data.Count - 1].time;
                         mmm.recordcount = m.data.Count;
-                    }
 
                     mmm.td1tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td1v), m.data.Min(x => x.td1v), m.data.Average(x => x.td1v));
                     mmm.td2tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td2v), m.data.Min(x => x.td2v), m.data.Average(x => x.td2v));
+                    }
 
 
                     mmm.note = "";

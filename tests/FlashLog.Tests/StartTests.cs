@@ -135,5 +135,17 @@ namespace FlashLog.Tests
             Assert.Equal("max:22.5,min:20.5,avg:21.5", row.td1tjinfo);
             Assert.Equal("max:50,min:40,avg:45", row.td2tjinfo);
         }
+
+        [Fact]
+        public void EmptyRecordingIsSavedAndListed()
+        {
+            Directory.CreateDirectory(Program.filepath);
+            Sqlite.makedb();
+            DLKFile d = Recording("EMPTY" + DateTime.Now.Ticks);
+            d.data.Clear();
+            string name = FileManage.save(d);
+            Assert.Empty(FileManage.getbyname(name).data);
+            Assert.Equal(0, Sqlite.queryfile("0", "9", name).Single().recordcount);
+        }
     }
 }
