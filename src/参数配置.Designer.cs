@@ -67,6 +67,8 @@ namespace BellaTor
             this.comboBox语言 = new System.Windows.Forms.ComboBox();
             this.groupBox出厂 = new System.Windows.Forms.GroupBox();
             this.tableLayoutPanel出厂 = new System.Windows.Forms.TableLayoutPanel();
+            this.flowLayoutPanel序列号 = new System.Windows.Forms.FlowLayoutPanel();
+            this.flowLayoutPanel测试 = new System.Windows.Forms.FlowLayoutPanel();
             this.label序列号 = new System.Windows.Forms.Label();
             this.textBox序列号 = new System.Windows.Forms.TextBox();
             this.label类型 = new System.Windows.Forms.Label();
@@ -145,7 +147,7 @@ namespace BellaTor
             this.tableLayoutPanel参数.Controls.Add(this.comboBox语言, 1, 9);
             this.tableLayoutPanel参数.RowCount = 10;
             // the cells' labels: sized to their text, vertically centred in the row
-            foreach (System.Windows.Forms.Label l in new System.Windows.Forms.Label[] { this.label名称, this.label时区, this.label启动方式, this.label停止方式, this.label定时启动, this.label间隔, this.label报警延时, this.label启动延时, this.label上限1, this.label下限1, this.label补偿1, this.label次数, this.label上限2, this.label下限2, this.label补偿2, this.label报表, this.label备注, this.label网址, this.label语言, this.label序列号, this.label类型 })
+            foreach (System.Windows.Forms.Label l in new System.Windows.Forms.Label[] { this.label名称, this.label时区, this.label启动方式, this.label停止方式, this.label定时启动, this.label间隔, this.label报警延时, this.label启动延时, this.label上限1, this.label下限1, this.label补偿1, this.label次数, this.label上限2, this.label下限2, this.label补偿2, this.label报表, this.label备注, this.label网址, this.label语言 })
             {
                 l.AutoSize = true;
                 l.Anchor = System.Windows.Forms.AnchorStyles.Left;
@@ -154,12 +156,14 @@ namespace BellaTor
             this.textBox名称.Width = 240;
             this.comboBox时区.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.flowLayoutPanel启动.AutoSize = true;
+            this.flowLayoutPanel启动.WrapContents = false;
             this.flowLayoutPanel启动.Controls.AddRange(new System.Windows.Forms.Control[] { this.checkBox按键启动, this.checkBox定时启动, this.checkBox立即启动 });
             this.checkBox按键启动.AutoSize = true;
             this.checkBox定时启动.AutoSize = true;
             this.checkBox定时启动.CheckedChanged += new System.EventHandler(this.checkBox定时启动_CheckedChanged);
             this.checkBox立即启动.AutoSize = true;
             this.flowLayoutPanel停止.AutoSize = true;
+            this.flowLayoutPanel停止.WrapContents = false;
             this.flowLayoutPanel停止.Controls.AddRange(new System.Windows.Forms.Control[] { this.checkBox按键停止, this.checkBox存满停止 });
             this.checkBox按键停止.AutoSize = true;
             this.checkBox存满停止.AutoSize = true;
@@ -195,25 +199,25 @@ namespace BellaTor
             this.groupBox出厂.Dock = System.Windows.Forms.DockStyle.Top;
             this.groupBox出厂.Controls.Add(this.tableLayoutPanel出厂);
             this.tableLayoutPanel出厂.AutoSize = true;
-            this.tableLayoutPanel出厂.ColumnCount = 4;
+            this.tableLayoutPanel出厂.ColumnCount = 2;
             this.tableLayoutPanel出厂.Dock = System.Windows.Forms.DockStyle.Top;
-            this.tableLayoutPanel出厂.Controls.Add(this.label序列号, 0, 0);
-            this.tableLayoutPanel出厂.Controls.Add(this.textBox序列号, 1, 0);
-            this.tableLayoutPanel出厂.Controls.Add(this.label类型, 2, 0);
-            this.tableLayoutPanel出厂.Controls.Add(this.comboBox类型, 3, 0);
-            this.tableLayoutPanel出厂.Controls.Add(this.button通讯测试, 0, 1);
-            this.tableLayoutPanel出厂.Controls.Add(this.textBox测试, 1, 1);
-            this.tableLayoutPanel出厂.SetColumnSpan(this.textBox测试, 2);
-            this.tableLayoutPanel出厂.Controls.Add(this.button升级, 3, 1);
+            this.tableLayoutPanel出厂.Controls.Add(this.flowLayoutPanel序列号, 0, 0);
+            this.tableLayoutPanel出厂.SetColumnSpan(this.flowLayoutPanel序列号, 2);
+            this.tableLayoutPanel出厂.Controls.Add(this.flowLayoutPanel测试, 0, 1);
+            this.tableLayoutPanel出厂.SetColumnSpan(this.flowLayoutPanel测试, 2);
             this.tableLayoutPanel出厂.Controls.Add(this.flowLayoutPanelAD1, 0, 2);
-            this.tableLayoutPanel出厂.SetColumnSpan(this.flowLayoutPanelAD1, 2);
-            this.tableLayoutPanel出厂.Controls.Add(this.flowLayoutPanelAD2, 2, 2);
-            this.tableLayoutPanel出厂.SetColumnSpan(this.flowLayoutPanelAD2, 2);
+            this.tableLayoutPanel出厂.Controls.Add(this.flowLayoutPanelAD2, 1, 2);
             this.tableLayoutPanel出厂.Controls.Add(this.dataGridView校准1, 0, 3);
-            this.tableLayoutPanel出厂.SetColumnSpan(this.dataGridView校准1, 2);
-            this.tableLayoutPanel出厂.Controls.Add(this.dataGridView校准2, 2, 3);
-            this.tableLayoutPanel出厂.SetColumnSpan(this.dataGridView校准2, 2);
+            this.tableLayoutPanel出厂.Controls.Add(this.dataGridView校准2, 1, 3);
             this.tableLayoutPanel出厂.RowCount = 4;
+            this.flowLayoutPanel序列号.AutoSize = true;
+            this.flowLayoutPanel序列号.Controls.AddRange(new System.Windows.Forms.Control[] { this.label序列号, this.textBox序列号, this.label类型, this.comboBox类型 });
+            this.flowLayoutPanel测试.AutoSize = true;
+            this.flowLayoutPanel测试.Controls.AddRange(new System.Windows.Forms.Control[] { this.button通讯测试, this.textBox测试, this.button升级 });
+            this.label序列号.AutoSize = true;
+            this.label序列号.Margin = new System.Windows.Forms.Padding(3, 6, 3, 0);
+            this.label类型.AutoSize = true;
+            this.label类型.Margin = new System.Windows.Forms.Padding(20, 6, 3, 0);
             this.textBox序列号.Width = 240;
             this.comboBox类型.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.comboBox类型.Width = 160;
@@ -240,8 +244,10 @@ namespace BellaTor
             this.button读AD2.Click += new System.EventHandler(this.button读AD_Click);
             this.button写AD2.AutoSize = true;
             this.button写AD2.Click += new System.EventHandler(this.button写AD_Click);
+            this.dataGridView校准1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView校准1.Size = new System.Drawing.Size(420, 220);
             this.dataGridView校准1.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView校准_CellContentClick);
+            this.dataGridView校准2.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dataGridView校准2.Size = new System.Drawing.Size(420, 220);
             this.dataGridView校准2.CellContentClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridView校准_CellContentClick);
             // 
@@ -312,6 +318,8 @@ namespace BellaTor
         private System.Windows.Forms.ComboBox comboBox语言;
         private System.Windows.Forms.GroupBox groupBox出厂;
         private System.Windows.Forms.TableLayoutPanel tableLayoutPanel出厂;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel序列号;
+        private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel测试;
         private System.Windows.Forms.Label label序列号;
         private System.Windows.Forms.TextBox textBox序列号;
         private System.Windows.Forms.Label label类型;
