@@ -1427,7 +1427,7 @@ namespace BellaTor
             byte[] testArray = new byte[fileLen + zeroLen];
             Console.WriteLine("App size after " + testArray.Length);
             BinaryReader r = new BinaryReader(fs);
-            if (-1 != r.PeekChar())
+            if (fileLen > 0)
                 r.Read(testArray, 0, testArray.Length);
             r.Close();
             fs.Close();

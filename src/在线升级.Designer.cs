@@ -87,7 +87,7 @@ namespace BellaTor
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "在线升级";
-            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "在线升级";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.在线升级_FormClosing);
             this.ResumeLayout(false);

@@ -167,7 +167,8 @@ namespace FlashLog.Tests
         [Fact]
         public void UpgradeAdvancesBothBarsAndTheDeviceGetsThePaddedImage()
         {
-            byte[] image = Enumerable.Range(0, 1000).Select(i => (byte)(i * 7)).ToArray();
+            // starts with a 4-byte UTF-8 sequence, as any binary may
+            byte[] image = new byte[] { 0xF0, 0x9F, 0x98, 0x80 }.Concat(Enumerable.Range(0, 996).Select(i => (byte)(i * 7))).ToArray();
             File.WriteAllBytes(file + ".fw", image);
             在线升级 u = new 在线升级(bll);
             forms.Add(u);
