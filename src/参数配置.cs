@@ -54,12 +54,12 @@ namespace BellaTor
             label间隔.Text = Language.GetMessage("jilujiange", "记录间隔(秒)");
             label报警延时.Text = Language.GetMessage("baojingyanshi", "报警延时(秒)");
             label启动延时.Text = Language.GetMessage("qidongyanshi", "启动延时(秒)");
-            label上限1.Text = td + "1 " + Language.GetMessage("high", "上限") + " (" + u.gettd1dw() + ")";
-            label下限1.Text = td + "1 " + Language.GetMessage("low", "下限") + " (" + u.gettd1dw() + ")";
-            label补偿1.Text = td + "1 " + Language.GetMessage("buchang", "补偿") + " (" + u.gettd1dw() + ")";
-            label上限2.Text = td + "2 " + Language.GetMessage("high", "上限") + " (" + u.gettd2dw() + ")";
-            label下限2.Text = td + "2 " + Language.GetMessage("low", "下限") + " (" + u.gettd2dw() + ")";
-            label补偿2.Text = td + "2 " + Language.GetMessage("buchang", "补偿") + " (" + u.gettd2dw() + ")";
+            label上限1.Text = td + " 1 " + Language.GetMessage("high", "上限") + " (" + u.gettd1dw() + ")";
+            label下限1.Text = td + " 1 " + Language.GetMessage("low", "下限") + " (" + u.gettd1dw() + ")";
+            label补偿1.Text = td + " 1 " + Language.GetMessage("buchang", "补偿") + " (" + u.gettd1dw() + ")";
+            label上限2.Text = td + " 2 " + Language.GetMessage("high", "上限") + " (" + u.gettd2dw() + ")";
+            label下限2.Text = td + " 2 " + Language.GetMessage("low", "下限") + " (" + u.gettd2dw() + ")";
+            label补偿2.Text = td + " 2 " + Language.GetMessage("buchang", "补偿") + " (" + u.gettd2dw() + ")";
             label备注.Text = Language.GetMessage("beizhu", "备注");
             label网址.Text = Language.GetMessage("gongsiwangzhi", "公司网址");
             label语言.Text = Language.GetMessage("shebeiyuyan", "设备语言");
@@ -72,8 +72,8 @@ namespace BellaTor
             setitems(comboBox类型, Language.GetMessage("wdjly", "温度记录仪"), Language.GetMessage("wsdjly", "温湿度记录仪"));
             button通讯测试.Text = Language.GetMessage("tongxunceshi", "通讯测试");
             button升级.Text = Language.GetMessage("zaixianshengji", "在线升级");
-            label校准1.Text = td + "1 " + Language.GetMessage("jiaozhunbiao", "校准表");
-            label校准2.Text = td + "2 " + Language.GetMessage("jiaozhunbiao", "校准表");
+            label校准1.Text = td + " 1 " + Language.GetMessage("jiaozhunbiao", "校准表");
+            label校准2.Text = td + " 2 " + Language.GetMessage("jiaozhunbiao", "校准表");
             button读AD1.Text = button读AD2.Text = Language.GetMessage("duqu", "读取");
             button写AD1.Text = button写AD2.Text = Language.GetMessage("xieru", "写入");
             foreach (DataGridView g in new[] { dataGridView校准1, dataGridView校准2 })

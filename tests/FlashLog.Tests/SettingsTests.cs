@@ -201,7 +201,7 @@ namespace FlashLog.Tests
             };
             f.show(m);
             Assert.Equal("UTC-12", F<ComboBox>(f, "comboBox时区").Text);
-            Assert.Equal("通道1 上限 (℉)", F<Label>(f, "label上限1").Text);
+            Assert.Equal("通道 1 上限 (℉)", F<Label>(f, "label上限1").Text);
             Assert.False(F<NumericUpDown>(f, "numericUpDown上限2").Enabled);
             F<ComboBox>(f, "comboBox时区").SelectedIndex = 24;
             M_SystemParam r = f.getparam();
