@@ -25,6 +25,7 @@ namespace BellaTor
             // Changing one's own password needs a logged-in user.
             groupBox3.Enabled = Program.loginuserdatatable != null;
             loaddata();
+            tabControl1_SelectedIndexChanged(null, null);
         }
 
         public void initlanguage()
@@ -66,10 +67,7 @@ namespace BellaTor
             comboBox1.SelectedIndex = i;
         }
 
-        /// <summary>
-        /// Reloads the users (keeping the one in the name field selected), the signature meanings and
-        /// the log filter lists (operations and users found in the log).
-        /// </summary>
+        /// <summary>Reloads the users (keeping the one in the name field selected) and the signature meanings.</summary>
         private void loaddata()
         {
             string name = textBox1.Text;
@@ -86,10 +84,14 @@ namespace BellaTor
                 checkedListBox1.Items.Add(Util.o2s(dr["qz"]));
             }
             userrow();
+        }
+
+        /// <summary>The log filters: every operation found in the log, every user. Reloaded when the log tab opens.</summary>
+        private void tabControl1_SelectedIndexChanged(object sender, EventArgs e)
+        {
             string all = Language.GetMessage("alloption", "所有操作");
-            DataTable log = Sqlite.getlog("", "9999", all, "", "");
-            comboBox2.DataSource = new[] { all }.Concat(log.Rows.Cast<DataRow>().Select(r => Util.o2s(r["option"])).Distinct()).ToList();
-            comboBox3.DataSource = new[] { "" }.Concat(log.Rows.Cast<DataRow>().Select(r => Util.o2s(r["user"])).Distinct()).ToList();
+            comboBox2.DataSource = new[] { all }.Concat(Sqlite.getlog("", "9999", all, "", "").Rows.Cast<DataRow>().Select(r => Util.o2s(r["option"])).Distinct()).ToList();
+            comboBox3.DataSource = new[] { "" }.Concat(Sqlite.getuser().Rows.Cast<DataRow>().Select(r => Util.o2s(r["name"]))).ToList();
         }
 
         /// <summary>Shows only the listed columns ("column|key|default") with their headers.</summary>
