@@ -39,7 +39,8 @@ namespace BellaTor
             groupBox3.Text = Language.GetMessage("editpassword", "修改密码");
             label1.Text = Language.GetMessage("username", "用户名");
             label2.Text = Language.GetMessage("truthname", "真实姓名");
-            label3.Text = label12.Text = Language.GetMessage("password", "密码");
+            label3.Text = Language.GetMessage("password", "密码");
+            label12.Text = Language.GetMessage("newpassword", "新密码");
             label4.Text = label7.Text = Language.GetMessage("repassword", "确认密码");
             label5.Text = Language.GetMessage("zhiwei", "职位");
             label6.Text = Language.GetMessage("role", "角色");
@@ -72,8 +73,6 @@ namespace BellaTor
         {
             string name = textBox1.Text;
             dataGridView1.DataSource = Sqlite.getuser();
-            headers(dataGridView1, "name|username|用户名", "truthname|truthname|真实姓名", "zhiwei|zhiwei|职位", "rolestr|role|角色",
-                "zt|status|状态", "qianzhu|qianzhu|签注", "createtime|createtime|创建时间");
             foreach (DataGridViewRow r in dataGridView1.Rows)
                 if (Util.o2s(r.Cells["name"].Value) == name) dataGridView1.CurrentCell = r.Cells["name"];
             listBox1.Items.Clear();
@@ -92,6 +91,17 @@ namespace BellaTor
             string all = Language.GetMessage("alloption", "所有操作");
             comboBox2.DataSource = new[] { all }.Concat(Sqlite.getlog("", "9999", all, "", "").Rows.Cast<DataRow>().Select(r => Util.o2s(r["option"])).Distinct()).ToList();
             comboBox3.DataSource = new[] { "" }.Concat(Sqlite.getuser().Rows.Cast<DataRow>().Select(r => Util.o2s(r["name"]))).ToList();
+        }
+
+        private void dataGridView1_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            headers(dataGridView1, "name|username|用户名", "truthname|truthname|真实姓名", "zhiwei|zhiwei|职位", "rolestr|role|角色",
+                "zt|status|状态", "qianzhu|qianzhu|签注", "createtime|createtime|创建时间");
+        }
+
+        private void dataGridView2_DataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e)
+        {
+            headers(dataGridView2, "sj|sj|时间", "user|user|用户", "option|caozuo|操作", "detail|detail|详情");
         }
 
         /// <summary>Shows only the listed columns ("column|key|default") with their headers.</summary>
@@ -113,6 +123,7 @@ namespace BellaTor
             textBox1.Text = Util.o2s(r["name"]);
             textBox2.Text = Util.o2s(r["truthname"]);
             textBox5.Text = Util.o2s(r["zhiwei"]);
+            textBox3.Text = textBox4.Text = "";
             comboBox1.SelectedIndex = Math.Max(0, Array.IndexOf(roles, Util.o2s(r["role"])));
             string[] qz = Util.o2s(r["qianzhu"]).Split(',');
             for (int i = 0; i < checkedListBox1.Items.Count; i++)
@@ -181,7 +192,11 @@ namespace BellaTor
             string name = Util.o2s(Program.loginuserdatatable.Rows[0]["name"]);
             int r = Sqlite.editpassword(name, textBox6.Text, textBox7.Text, textBox8.Text);
             if (r == 0) new 提示框(1, Language.GetMessage("oldpassworderr", "原密码错误")).ShowDialog();
-            else if (done(r, button7, name)) new 提示框(1, Language.GetMessage("success", "操作成功")).ShowDialog();
+            else if (done(r, button7, name))
+            {
+                textBox6.Text = textBox7.Text = textBox8.Text = "";
+                new 提示框(1, Language.GetMessage("success", "操作成功")).ShowDialog();
+            }
         }
 
         private void button8_Click(object sender, EventArgs e)
@@ -210,7 +225,6 @@ namespace BellaTor
         {
             dataGridView2.DataSource = Sqlite.getlog(dateTimePicker1.Value.ToString("yyyy-MM-dd 00:00:00"), dateTimePicker2.Value.ToString("yyyy-MM-dd 23:59:59"),
                 comboBox2.Text, comboBox3.Text, "");
-            headers(dataGridView2, "sj|sj|时间", "user|user|用户", "option|caozuo|操作", "detail|detail|详情");
         }
 
         private void button12_Click(object sender, EventArgs e)

@@ -155,9 +155,11 @@ namespace FlashLog.Tests
                 Click(cfr, "button1_Click");
                 Fill(cfr, name, "Full", "a", "b", "QA");
                 Click(cfr, "button1_Click");
-                Fill(cfr, name, "Full", "a", "a", "QA");
-                Click(cfr, "button1_Click");
-                Click(cfr, "button1_Click");
+                for (int i = 0; i < 2; i++)
+                {
+                    Fill(cfr, name, "Full", "a", "a", "QA");
+                    Click(cfr, "button1_Click");
+                }
             });
             Assert.Equal(new[] { M("emptyfield"), M("passworddiffer"), M("nametaken") }, notes);
             var grid = F<DataGridView>(cfr, "dataGridView1");
