@@ -190,9 +190,7 @@ namespace BellaTor
         private void button7_Click(object sender, EventArgs e)
         {
             string name = Util.o2s(Program.loginuserdatatable.Rows[0]["name"]);
-            int r = Sqlite.editpassword(name, textBox6.Text, textBox7.Text, textBox8.Text);
-            if (r == 0) new 提示框(1, Language.GetMessage("oldpassworderr", "原密码错误")).ShowDialog();
-            else if (done(r, button7, name))
+            if (done(Sqlite.editpassword(name, textBox6.Text, textBox7.Text, textBox8.Text), button7, name))
             {
                 textBox6.Text = textBox7.Text = textBox8.Text = "";
                 new 提示框(1, Language.GetMessage("success", "操作成功")).ShowDialog();

@@ -245,8 +245,8 @@ namespace BellaTor
                 return 3;
             }
 
-            string sql = "update user set password =@p0 where name=@p1 and password=@p2";
-            return ADE(sql, np, name, old);
+            string sql = "update user set password =@p0 where name=@p1";
+            return ADE(sql, np, name);
            
         }
 

@@ -184,12 +184,13 @@ namespace FlashLog.Tests
             var notes = Notes(() => Click(cfr, "button5_Click"));
             string np = notes.Single().Split(' ').Last();
             Assert.Equal(1, Sqlite.getuser(name, np).Rows.Count);
-            F<TextBox>(cfr, "textBox6").Text = "wrong";
-            F<TextBox>(cfr, "textBox7").Text = F<TextBox>(cfr, "textBox8").Text = "new1";
-            notes = Notes(() => Click(cfr, "button7_Click"));
             F<TextBox>(cfr, "textBox6").Text = np;
+            F<TextBox>(cfr, "textBox7").Text = "new1";
+            F<TextBox>(cfr, "textBox8").Text = "new2";
+            notes = Notes(() => Click(cfr, "button7_Click"));
+            F<TextBox>(cfr, "textBox8").Text = "new1";
             notes.AddRange(Notes(() => Click(cfr, "button7_Click")));
-            Assert.Equal(new[] { M("oldpassworderr"), M("success") }, notes);
+            Assert.Equal(new[] { M("passworddiffer"), M("success") }, notes);
             Assert.Equal(1, Sqlite.getuser(name, "new1").Rows.Count);
             cfr.Dispose();
         }
