@@ -27,7 +27,7 @@ namespace BellaTor
         Color.Blue, Color.Red, Color.Green,Color.Orange,Color.Black,Color.Yellow,Color.RosyBrown, Color.Pink, Color.DarkSeaGreen, Color.Indigo, Color.MintCream, Color.MistyRose, Color.Turquoise, Color.MediumPurple, Color.MediumSeaGreen, Color.MediumSlateBlue, Color.MediumSpringGreen, Color.MediumTurquoise, Color.MediumVioletRed, Color.MidnightBlue, Color.MediumOrchid, Color.Moccasin, Color.NavajoWhite, Color.Navy, Color.OldLace, Color.Olive, Color.OliveDrab, Color.OrangeRed,Color.MediumBlue,Color.Maroon, Color.LightBlue, Color.LightCoral, Color.LightGoldenrodYellow, Color.LightGreen, Color.LightGray, Color.LightPink, Color.LightSalmon, Color.MediumAquamarine, Color.LightSeaGreen, Color.LightSlateGray, Color.LightSteelBlue, Color.LightYellow, Color.Lime, Color.LimeGreen,Color.Linen, Color.Magenta, Color.LightSkyBlue, Color.LemonChiffon,Color.Orchid,Color.PaleGreen,Color.SlateBlue,Color.SlateGray,Color.Snow,Color.SpringGreen,Color.SteelBlue,Color.Tan,Color.Teal,Color.SkyBlue,Color.Thistle,Color.Violet,Color.Wheat,Color.YellowGreen,Color.Tomato,Color.PaleGoldenrod,Color.Silver,Color.SeaShell,Color.PaleTurquoise,Color.PaleVioletRed,Color.PapayaWhip,Color.PeachPuff,Color.Peru,Color.Plum,Color.Sienna,Color.PowderBlue,Color.RoyalBlue,Color.SaddleBrown,Color.Salmon,Color.SandyBrown,Color.SeaGreen,Color.Purple,Color.LawnGreen,Color.LightCyan,Color.Lavender,Color.DarkKhaki,Color.DarkGreen,Color.DarkGray,Color.DarkGoldenrod,Color.DarkCyan,Color.DarkBlue,Color.Cyan,Color.Crimson,Color.Cornsilk,Color.LavenderBlush,Color.Coral,Color.Chocolate,Color.Chartreuse,Color.DarkMagenta,Color.CadetBlue,Color.Brown,Color.BlueViolet,Color.Blue,Color.BlanchedAlmond,Color.Bisque,Color.Beige,Color.Azure,Color.Aquamarine,Color.Aqua,Color.AntiqueWhite,Color.AliceBlue,Color.BurlyWood,Color.DarkOliveGreen,Color.CornflowerBlue,Color.DarkOrchid,Color.Khaki,Color.Ivory,Color.DarkOrange,Color.IndianRed,Color.HotPink,Color.Honeydew,Color.GreenYellow,Color.Gray,Color.Goldenrod,Color.GhostWhite,Color.Gainsboro,Color.Fuchsia,Color.Gold,Color.FloralWhite,Color.DarkRed,Color.DarkSalmon,Color.ForestGreen,Color.DarkSlateGray,Color.DarkTurquoise,Color.DarkSlateBlue,Color.DeepPink,Color.DeepSkyBlue,Color.DimGray,Color.DodgerBlue,Color.Firebrick,Color.DarkViolet};
         private double TemperatureSetting = 0; //温度设定值
         public Ini ini { get; set; }
-        private string cureurl = Application.StartupPath + "\\cure.jpg";
+        private string cureurl = Path.Combine(Application.StartupPath, "cure.jpg");
         private Dictionary<string, LineItem> cures = new Dictionary<string, LineItem>();
         private Color updowncolor = Color.Red;
         private bool cbsxen = true;
@@ -55,10 +55,9 @@ namespace BellaTor
             m_FileDialog.Filter = Program.filehouzui+" files(*" + Program.filehouzui + ")|*" + Program.filehouzui + "";
             m_FileDialog.FilterIndex = 1;
             m_FileDialog.Multiselect = true;
-            // datalist is replaced before the dialog opens, so cancelling still leaves it empty.
-            datalist = new Dictionary<string, DLKFile>();
             if (m_FileDialog.ShowDialog() == DialogResult.OK)
             {     
+                datalist = new Dictionary<string, DLKFile>();
                 string[] selectfiles = m_FileDialog.FileNames;
                 if(selectfiles.Count()==0)
                 {
@@ -345,11 +344,8 @@ namespace BellaTor
                     PointPairList dt = new PointPairList();
                     foreach (M_Record record in list[d].data)
                     {
-                        // XDate converts the timestamp to an OLE day number. Rounding that number
-                        // to one decimal snaps points to 0.1 day, which is 2.4 hours. This rounded
-                        // x is also what the limit lines use.
+                        // XDate converts the timestamp to an OLE day number, also used by the limit lines.
                         double x = (double)new XDate(record.sj);
-                        x = Math.Round(x, 1);
                         double y = fxx == 1 ? record.td1v : record.td2v;
                         y = Math.Round(y, 1);//保留一位小数
                                              //求最大最小
@@ -443,12 +439,12 @@ namespace BellaTor
                         {
                             int rowindex = dataGridView1.Rows.Add();
                             dataGridView1.Rows[rowindex].Cells["dw"].Value = v.dw;
-                            dataGridView1.Rows[rowindex].Cells["max"].Value = v.max;
-                            dataGridView1.Rows[rowindex].Cells["min"].Value = v.min;
+                            dataGridView1.Rows[rowindex].Cells["max"].Value = Math.Round(v.max, 1);
+                            dataGridView1.Rows[rowindex].Cells["min"].Value = Math.Round(v.min, 1);
                             dataGridView1.Rows[rowindex].Cells["avg"].Value = v.avg;
                             dataGridView1.Rows[rowindex].Cells["zdcz"].Value = v.zdcz;
                             dataGridView1.Rows[rowindex].Cells["fc"].Value = v.fc;
-                            dataGridView1.Rows[rowindex].Cells["pc"].Value = v.pc;
+                            dataGridView1.Rows[rowindex].Cells["pc"].Value = Math.Round(v.pc, 1);
                             dataGridView1.Rows[rowindex].Cells["bdd"].Value = v.bdd;
                         }
                     }));
@@ -513,9 +509,7 @@ namespace BellaTor
                         foreach (DLKFile dlkfile1 in list)
                         {
                             tj = new Tjinfo();
-                            // Rows built from a query are labelled with devicename, while rows
-                            // built from a load use xlh.
-                            tj.dw = dlkfile1.sysinfo.devicename;
+                            tj.dw = dlkfile1.sysinfo.xlh;
                             if (dlkfile1.data.Count > 0)
                             {
                                 if (fxx == 1)
@@ -931,10 +925,10 @@ namespace BellaTor
             {
                 string path = m_FileDialog.FileName;
                 // This local shadows the fxx field and holds the combo's display text. The
-                // raw-data section compares it with "温度" to choose td1v.
+                // raw-data section compares it with the temperature text to choose td1v.
                 string fxx = cbfxx.Text;
-                string LowerLimit = "";
-                string UpperLimit = "";
+                string LowerLimit = tbxx.Text;
+                string UpperLimit = tbsx.Text;
                 before();
                 new System.Threading.Thread(() =>
                 {
@@ -1089,22 +1083,21 @@ namespace BellaTor
                             cell1 = new PdfPCell(new Phrase("三、结论", wordfont1));
                             cell1.Colspan = pdfcolcount;
                             pdfview.AddCell(cell1);
+                            // One row: iTextSharp.LGPLv2.Core cannot add a cell below a full-width row span.
                             cell1 = new PdfPCell(new Phrase("工艺要求", wordfont));
                             cell1.Colspan = 2;
-                            cell1.Rowspan = 4;
                             pdfview.AddCell(cell1);
                             // Reading alltimes[0] and the last element requires at least one
                             // timestamp in the cached data.
                             string gyyq = string.Format("时长({0}~{1})，{2}要求{3}到{4}之间", alltimes[0], alltimes[alltimes.Count - 1], fxx, LowerLimit, UpperLimit);
                             cell1 = new PdfPCell(new Phrase(gyyq, wordfont));
                             cell1.Colspan = 8;
-                            cell1.Rowspan = 4;
                             pdfview.AddCell(cell1);
                             cell1 = new PdfPCell(new Phrase("在工艺时间段内结论", wordfont));
                             cell1.Colspan = 2;
                             cell1.Rowspan = 4;
                             pdfview.AddCell(cell1);
-                            // The four conclusion lines stack beside the two 4-row label cells.
+                            // The four conclusion lines stack beside the 4-row label cell.
                             // Only the outer edges have borders, so they read as one block.
                             cell1 = new PdfPCell(new Phrase(string.Format("平均值最大值：{0}， 点位：{1}", avgmax, avgmaxname), wordfont));
                             cell1.Colspan = 8;
@@ -1174,7 +1167,7 @@ namespace BellaTor
                                             m = dlks[jj].data.Find(x=>x.sj==dtime);
                                             if(m!=null)
                                             {
-                                                if (fxx == "温度")
+                                                if (fxx == Language.GetMessage("wendu"))
                                                     s = m.td1v.ToString("f1");
                                                 else s = m.td2v.ToString("f1");
                                             }
@@ -1233,7 +1226,7 @@ namespace BellaTor
                                                 m = dlks[jj].data.Find(x => x.sj == dtime);
                                                 if (m != null)
                                                 {
-                                                    if (fxx == "温度")
+                                                    if (fxx == Language.GetMessage("wendu"))
                                                         s = m.td1v.ToString("f1");
                                                     else s = m.td2v.ToString("f1");
                                                 }
@@ -1324,6 +1317,9 @@ namespace BellaTor
             initlanguage();
             initzg();
             cbfxx.SelectedIndex = 0;
+            // The pickers show the time too, so a window within one day can be chosen.
+            dst.Format = det.Format = DateTimePickerFormat.Custom;
+            dst.CustomFormat = det.CustomFormat = Program.timeformat;
             // The start date picker defaults to one day before the end picker.
             dst.Value = det.Value.AddDays(-1);
             datalist = new Dictionary<string, DLKFile>();
@@ -1358,6 +1354,7 @@ namespace BellaTor
         private void button加载文件列表_Click(object sender, EventArgs e)
         {
             isloadffilelist = true;
+            datalist = new Dictionary<string, DLKFile>();
             DirectoryInfo root = new DirectoryInfo(Program.filepath);
             FileInfo[] infos = root.GetFiles();
             if (infos.Any())
