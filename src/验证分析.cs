@@ -140,9 +140,9 @@ namespace BellaTor
             {
                 try
                 {
-                    // The work runs inside the 操作中 dialog's callback, and ShowDialog blocks this
-                    // worker thread until the dialog closes. The UI thread stays free to handle
-                    // the Invoke calls made by ts and LoadData.
+                    // The work runs inside the 操作中 dialog's callback. The dialog is shown on the UI
+                    // thread (Mono's X11 driver hangs when two threads drive windows); its modal loop
+                    // handles the Invoke calls made by ts and LoadData, and this thread waits.
                     操作中 dd = new 操作中(() =>
                     {
                         int d = files.Length;
@@ -225,7 +225,7 @@ namespace BellaTor
                             LoadData(datalist.Values.ToList(), ltj);
                         }
                     }, "");
-                    dd.ShowDialog();
+                    this.Invoke(new MethodInvoker(() => dd.ShowDialog()));
                 }
                 catch (Exception e1)
                 {
