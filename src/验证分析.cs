@@ -1111,13 +1111,13 @@ namespace BellaTor
                             cell1.BorderWidthBottom = 0;
                             cell1.BorderWidthTop = 0;
                             pdfview.AddCell(cell1);
-                            cell1 = new PdfPCell(new Phrase(string.Format("工艺时间最大值：{0},点位：{1}", maxvalue, maxname), wordfont));
+                            cell1 = new PdfPCell(new Phrase(string.Format("工艺时间最大值：{0},点位：{1}", Util.v2s(maxvalue), maxname), wordfont));
                             cell1.Colspan = 8;
                             cell1.Rowspan = 1;
                             cell1.BorderWidthBottom = 0;
                             cell1.BorderWidthTop = 0;
                             pdfview.AddCell(cell1);
-                            cell1 = new PdfPCell(new Phrase(string.Format("工艺时间最小值：{0},点位：{1}", minvalue, minname), wordfont));
+                            cell1 = new PdfPCell(new Phrase(string.Format("工艺时间最小值：{0},点位：{1}", Util.v2s(minvalue), minname), wordfont));
                             cell1.Colspan = 8;
                             cell1.Rowspan = 1;
                             cell1.BorderWidthTop = 0;
