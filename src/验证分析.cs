@@ -509,7 +509,9 @@ namespace BellaTor
                         foreach (DLKFile dlkfile1 in list)
                         {
                             tj = new Tjinfo();
-                            tj.dw = dlkfile1.sysinfo.xlh;
+                            // Rows built from a query are labelled with devicename, while rows
+                            // built from a load use xlh.
+                            tj.dw = dlkfile1.sysinfo.devicename;
                             if (dlkfile1.data.Count > 0)
                             {
                                 if (fxx == 1)

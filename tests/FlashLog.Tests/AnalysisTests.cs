@@ -172,8 +172,8 @@ namespace FlashLog.Tests
             get<DateTimePicker>("det").Value = new DateTime(2024, 5, 1, 10, 10, 0);
             get<TextBox>("tbsdz").Text = "20";
             run("button查询_Click");
-            Assert.Equal(new[] { "TA001", "21", "20.2", "20.6", "0.8", "0.2", "-0.6", "±0.4" }, grid("TA001"));
-            Assert.Equal(new[] { "TC003", "19.9", "19.9", "19.9", "0", "0", "0.1", "±0" }, grid("TC003"));
+            Assert.Equal(new[] { "Room TA001", "21", "20.2", "20.6", "0.8", "0.2", "-0.6", "±0.4" }, grid("Room TA001"));
+            Assert.Equal(new[] { "Room TC003", "19.9", "19.9", "19.9", "0", "0", "0.1", "±0" }, grid("Room TC003"));
         }
 
         [Fact]
