@@ -250,6 +250,7 @@ namespace BellaTor
             p.XAxis.Type = AxisType.Date;
             p.XAxis.Scale.Format = "yyyy-MM-dd\nHH:mm:ss";
             p.XAxis.Title.Text = "";
+            p.YAxis.MajorGrid.IsZeroLine = false; // it would hide a limit line at 0
             p.Y2Axis.IsVisible = sysinfo.gettdcount() > 1;
             Color[] cs = { Color.Blue, Color.Green }, ls = { Color.Red, Color.Orange };
             for (int ch = 1; ch <= sysinfo.gettdcount(); ch++)
