@@ -108,7 +108,7 @@ namespace FlashLog.Tests
             Program.loginuserdatatable = new DataTable { Columns = { "name" } };
             Program.loginuserdatatable.Rows.Add("tester");
             try { Call(f, "删除", Convert.ToString(row.Cells["colID"].Value)); }
-            finally { Sqlite.saveconfig("encfr", 0); }
+            finally { Sqlite.saveconfig("encfr", 0); Program.loginuserdatatable = null; }
 
             Assert.DoesNotContain(name, Rows(f).Select(r => Cell(r, "文件名")));
             Assert.Single(Rows(f));

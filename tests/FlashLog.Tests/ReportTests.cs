@@ -19,7 +19,6 @@ namespace FlashLog.Tests
             var t0 = new DateTime(2024, 1, 1, 8, 0, 0);
             var data = t1.Select((v, i) => new M_Record { time = t0.AddMinutes(i).ToString(Program.timeformat), td1v = v, td2v = t2 == null ? 0 : t2[i] }).ToList();
             Sqlite.makedb();
-            Program.loginuserdatatable = null; // FileListTests leaves a stand-in login behind
             var f = new 数据报表 { wjname = "rt" + devicetype + "_" + t1.Length, sysinfo = s, data = data, marklist = new Dictionary<DateTime, List<float>>() };
             f.refresh();
             return f;
