@@ -4,6 +4,8 @@ set -uo pipefail
 cd "$(dirname "$0")/.."
 dotnet build tests/FlashLog.Tests -nologo -v q || exit 1
 out=tests/FlashLog.Tests/bin/Debug/net48
+# each run starts, as CI does, with no database and no data files left by an earlier run
+rm -rf "$out/data" "$out/FlashLog.db" "$out/config/system.ini"
 log=$(mktemp)
 MONO_IOMAP=all xvfb-run -a timeout -k 10 1500 mono "$out/xunit.console.exe" "$out/FlashLog.Tests.dll" -noshadow | tee "$log"
 rc=${PIPESTATUS[0]}
