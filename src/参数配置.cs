@@ -220,7 +220,7 @@ namespace BellaTor
         {
             if (new 提示框(3, Language.GetMessage("xieruqueren", "写入参数会清空记录仪里的记录数据，确定写入吗？")).ShowDialog() != DialogResult.OK) return;
             M_SystemParam m = getparam();
-            run(() => bll.SetSysParam(m), tip);
+            run(() => bll.SetSysParam(m), re => { Sqlite.addlog(button写入.Text, re); tip(re); });
         }
 
         private void checkBox定时启动_CheckedChanged(object sender, EventArgs e)

@@ -53,6 +53,7 @@ namespace FlashLog.Tests
         [Fact]
         public void LanguageSwitchRelabelsTheOpenWindow()
         {
+            Sqlite.makedb();
             var main = new FrmMain();
             IntPtr h = main.Handle;
             typeof(FrmMain).GetMethod("系统设置ToolStripMenuItem_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { null, EventArgs.Empty });

@@ -20,6 +20,7 @@ namespace FlashLog.Tests
 
         public SettingsTests()
         {
+            Sqlite.makedb();
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/device.json"), file);
             Environment.SetEnvironmentVariable("FLASHLOG_DEVICE", file);
             FrmMain.msystem = new M_SystemParam();
