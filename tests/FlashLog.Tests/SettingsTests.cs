@@ -110,9 +110,18 @@ namespace FlashLog.Tests
             F<NumericUpDown>(f, "numericUpDown上限1").Value = 8.5M;
             F<NumericUpDown>(f, "numericUpDown间隔").Value = 120;
             List<string> shown = Answer(DialogResult.OK);
-            Call(f, "button写入_Click", null, EventArgs.Empty);
-            Until(() => shown.Count == 2);
+            string user = "writer" + Guid.NewGuid().ToString("N");
+            Sqlite.saveconfig("encfr", 1);
+            Program.loginuserdatatable = new System.Data.DataTable { Columns = { "name" } };
+            Program.loginuserdatatable.Rows.Add(user);
+            try
+            {
+                Call(f, "button写入_Click", null, EventArgs.Empty);
+                Until(() => shown.Count == 2);
+            }
+            finally { Sqlite.saveconfig("encfr", 0); Program.loginuserdatatable = null; }
             Assert.Equal("设置成功", shown[1]);
+            Assert.Equal("设置成功", Sqlite.getlog("0", "9", Language.GetMessage("alloption", "所有操作"), user, "").Rows[0]["detail"]);
 
             JObject dev = JObject.Parse(File.ReadAllText(file));
             Assert.Equal("Cold Room 7", (string)dev["devicename"]);
