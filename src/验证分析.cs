@@ -420,9 +420,10 @@ namespace BellaTor
                 zg.Invalidate();//重绘
 
                 // The pane is zoomed out fully before the image is taken. The saved cure.jpg
-                // therefore shows the whole range, whatever zoom the user had.
+                // therefore shows the whole range, whatever zoom the user had. It is drawn at a
+                // fixed size, as the report's is: a window covered by another has no usable size.
                 zg.ZoomOutAll(zg.GraphPane);
-                var biao1 = zg.GetImage();
+                var biao1 = zg.GraphPane.GetImage(1000, 450, 96);
                 // The old image is deleted first so that Save writes a fresh file. The PDF export
                 // later embeds this file as its chart.
                 if (File.Exists(cureurl)) File.Delete(cureurl);

@@ -53,15 +53,15 @@ namespace FlashLog.Tests
         }
 
         private string path(string name) { return Path.Combine(dir, name); }
-        private T get<T>(string name) { return (T)typeof(验证分析).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f); }
+        private T get<T>(string name, 验证分析 a = null) { return (T)typeof(验证分析).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(a ?? f); }
         private static void call(object o, string name) { o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, EventArgs.Empty }); }
 
         /// <summary>Waits until the worker has given the buttons back.</summary>
-        private void idle()
+        private void idle(验证分析 a = null)
         {
             var end = DateTime.Now.AddSeconds(60);
-            do { Application.DoEvents(); Thread.Sleep(20); } while (!get<Button>("button查询").Enabled && DateTime.Now < end);
-            Assert.True(get<Button>("button查询").Enabled);
+            do { Application.DoEvents(); Thread.Sleep(20); } while (!get<Button>("button查询", a).Enabled && DateTime.Now < end);
+            Assert.True(get<Button>("button查询", a).Enabled);
         }
 
         /// <summary>Runs a handler; each dialog it opens takes the next answer (a path typed into a
@@ -122,6 +122,48 @@ namespace FlashLog.Tests
             Assert.Equal(new[] { 2, 3, 3 }, get<Dictionary<string, ZedGraph.LineItem>>("cures").Values.Select(c => c.Points.Count).OrderBy(n => n));
             // x is the reading's own time (not snapped to tenths of a day)
             Assert.Contains((double)new ZedGraph.XDate(new DateTime(2024, 5, 1, 10, 5, 0)), ((ZedGraph.PointPairList)get<Dictionary<string, ZedGraph.LineItem>>("cures")["2"].Points).Select(p => p.X));
+        }
+
+        [Fact]
+        public void DownloadWithTheWindowOpenReloadsItWithTheNewFile()
+        {
+            string device = path("device.json"), cure = Path.Combine(Application.StartupPath, "cure.jpg");
+            File.WriteAllText(device, "{" + DeviceTests.Settings + @", ""readings"": [[" + DeviceTests.T0 + @", 25.3, 60.0]], ""marks"": []}");
+            Environment.SetEnvironmentVariable("FLASHLOG_DEVICE", device);
+            var before = Directory.GetFiles(Program.filepath).Select(FileManage.getfilename).ToList();
+            var boxes = new HashSet<Form>();
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form x in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && boxes.Add(x)).ToList())
+                    x.BeginInvoke((MethodInvoker)(() => x.DialogResult = DialogResult.OK));
+            };
+            try
+            {
+                using (FrmMain frm = new FrmMain())
+                {
+                    frm.Show();
+                    call(frm, "验证分析ToolStripMenuItem_Click");
+                    var a = frm.MdiChildren.OfType<验证分析>().Single();
+                    idle(a);
+                    int n = get<DataGridView>("dataGridView1", a).Rows.Count;
+                    File.Delete(cure);
+                    t.Start();
+                    DeviceTests.Detect(frm);
+                    idle(a);
+                    saved.AddRange(Directory.GetFiles(Program.filepath).Select(FileManage.getfilename).Except(before));
+                    Assert.Empty(boxes);
+                    Assert.Equal(n + 1, get<DataGridView>("dataGridView1", a).Rows.Count);
+                    Assert.Equal(n + 1, get<Panel>("panel2", a).Controls.Count);
+                    Assert.Contains("24050001", get<DataGridView>("dataGridView1", a).Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["dw"].Value));
+                    Assert.True(File.Exists(cure));
+                }
+            }
+            finally
+            {
+                t.Dispose();
+                Environment.SetEnvironmentVariable("FLASHLOG_DEVICE", null);
+            }
         }
 
         [Fact]

@@ -16,14 +16,14 @@ namespace FlashLog.Tests
         readonly string file = Path.Combine(Path.GetTempPath(), "flashlog_device_" + Guid.NewGuid().ToString("N") + ".json");
         readonly Protocol bll = new Protocol();
 
-        const string Settings = @"""softver"": 123, ""devicename"": ""Logger A"", ""xlh"": 24050001, ""devicetype"": 1, ""wdunit"": 0,
+        internal const string Settings = @"""softver"": 123, ""devicename"": ""Logger A"", ""xlh"": 24050001, ""devicetype"": 1, ""wdunit"": 0,
             ""enmodel"": 5, ""stopmodel"": 2, ""timeformat"": 1, ""areadate"": 20, ""ledshowtime"": 30, ""caiyangtime"": 60,
             ""alarmystime"": 600, ""enystime"": 120, ""dsentime"": ""2024-05-01 08:00:00"", ""recordunit"": 1, ""recordtime"": 2,
             ""sbtime"": ""2024-05-02 09:10:11"", ""td1sx"": 30.0, ""td1xx"": -5.5, ""td2sx"": 80.0, ""td2xx"": 20.0, ""td1bc"": 0.3, ""td2bc"": -1.0,
             ""usecount"": 7, ""reporttype"": 1, ""languagetype"": 1, ""roadnote"": ""路线 A"", ""companyweb"": ""www.example.com"", ""ad1"": 2048, ""ad2"": 1900,
             ""table1"": [[1000, 0], [3000, 500]]";
 
-        const long T0 = 1714550400;   // 2024-05-01 08:00:00 in the device's zone (+8)
+        internal const long T0 = 1714550400;   // 2024-05-01 08:00:00 in the device's zone (+8)
 
         public DeviceTests()
         {
@@ -62,9 +62,9 @@ namespace FlashLog.Tests
         }
 
         /// <summary>Clicks 设备识别 (as the start does) and pumps messages until detection and any download end.</summary>
-        static FrmMain Detect()
+        internal static FrmMain Detect(FrmMain frm = null)
         {
-            FrmMain frm = new FrmMain();
+            frm = frm ?? new FrmMain();
             IntPtr handle = frm.Handle;
             typeof(FrmMain).GetMethod("toolStripButton设备识别_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
             DateTime end = DateTime.Now.AddSeconds(30);
