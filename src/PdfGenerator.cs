@@ -267,6 +267,8 @@ namespace BellaTor
                 }
             }
 
+            // An odd number of marks leaves the last row half filled, which would be left out.
+            table.CompleteRow();
             doc.Add(table);
 
             // 报警阈值

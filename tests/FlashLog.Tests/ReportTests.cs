@@ -67,9 +67,17 @@ namespace FlashLog.Tests
             f.export(FileFormat.excel, p + "xls");
             using (var s = File.OpenRead(p + "xls"))
                 Assert.Equal("31.0", new NPOI.HSSF.UserModel.HSSFWorkbook(s).GetSheetAt(0).GetRow(2).GetCell(1).StringCellValue);
+            // an odd number of marks: the last one stands alone in its row
+            f.marklist = new Dictionary<DateTime, List<float>> { { new DateTime(2024, 1, 1, 8, 1, 0), new List<float> { 31 } },
+                { new DateTime(2024, 1, 1, 8, 2, 0), new List<float> { 32 } }, { new DateTime(2024, 1, 1, 8, 4, 0), new List<float> { 5.5f } } };
             f.export(FileFormat.pdf, p + "pdf");
             Assert.True(File.Exists(Program.cureurl));
             Assert.True(new iTextSharp.text.pdf.PdfReader(p + "pdf").NumberOfPages >= 2); // cover, readings, then signatures and audit
+            var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-l 1 \"" + p + "pdf\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+            string cover = pdftotext.StandardOutput.ReadToEnd();
+            foreach (string mark in new[] { "08:01:00 31℃", "08:02:00 32℃", "08:04:00 5.5℃" })
+                Assert.Contains(mark, cover);
         }
 
         [Fact]
