@@ -137,13 +137,15 @@ namespace BellaTor
 
         /// <summary>
         /// Sqlite's return codes 2 (empty field), 3 (passwords differ; for a signature meaning: it
-        /// exists) and 4 (name taken) become a message; any other result is logged and reloads.
+        /// exists), 4 (name taken) and 5 (wrong old password) become a message; any other result is
+        /// logged and reloads.
         /// </summary>
         private bool done(int r, Button b, string detail, bool qz = false)
         {
             string msg = r == 2 ? Language.GetMessage("emptyfield", "请填写完整")
                 : r == 3 && !qz ? Language.GetMessage("passworddiffer", "两次输入的密码不一致")
-                : r == 3 || r == 4 ? Language.GetMessage("nametaken", "名称已存在") : null;
+                : r == 3 || r == 4 ? Language.GetMessage("nametaken", "名称已存在")
+                : r == 5 ? Language.GetMessage("oldpassworderr", "原密码错误") : null;
             if (msg != null)
             {
                 new 提示框(1, msg).ShowDialog();

@@ -88,6 +88,11 @@ namespace BellaTor
                                         sj varchar(100) NULL
                                     )";
             ADE(sql);
+
+            // Passwords are kept hashed: those an older database still holds in plain text are hashed here.
+            foreach (DataRow dr in QUERY("select ID,password from user").Rows)
+                if (!Util.o2s(dr["password"]).StartsWith("pbkdf2:"))
+                    ADE("update user set password=@p0 where ID=@p1", hashpassword(Util.o2s(dr["password"])), dr["ID"]);
         }
 
         /// <summary>
@@ -245,16 +250,23 @@ namespace BellaTor
                 return 3;
             }
 
+            if (getuser(name, old).Rows.Count == 0) {
+                return 5;
+            }
+
             string sql = "update user set password =@p0 where name=@p1";
-            return ADE(sql, np, name);
+            return ADE(sql, hashpassword(np), name);
            
         }
 
         #region 用户
         public static DataTable getuser(string u,string p)
         {
-            string sql = "select * from user where name=@p0 and password=@p1";
-            return QUERY(sql, u, p);
+            string sql = "select * from user where name=@p0";
+            DataTable dt = QUERY(sql, u);
+            foreach (DataRow dr in dt.Select())
+                if (!checkpassword(p, Util.o2s(dr["password"]))) dt.Rows.Remove(dr);
+            return dt;
         }
         public static DataTable getuser()
         {
@@ -278,7 +290,7 @@ namespace BellaTor
 
             string sj = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
             sql = "insert into user(name,truthname,password,zhiwei,role,createtime,editpasswordtime) values(@p0,@p1,@p2,@p3,@p4,'"+sj+"','"+sj+"')";
-            return ADE(sql, name, truthname, np, zhiwei, role);
+            return ADE(sql, name, truthname, hashpassword(np), zhiwei, role);
 
         }
         public static int edituser(string name,string np,string sp, string zhiwei, string role)
@@ -294,7 +306,7 @@ namespace BellaTor
             }
 
             string sql = "update user set password=@p0,editpasswordtime='"+DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")+"',zhiwei=@p1,role=@p2 where name=@p3";
-            return ADE(sql, np, zhiwei, role, name);
+            return ADE(sql, hashpassword(np), zhiwei, role, name);
 
         }
 
@@ -312,15 +324,33 @@ namespace BellaTor
         public static int editpassword(string name,string p)
         {
             string sql = "update user set password =@p0,editpasswordtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where name=@p1";
-            return ADE(sql, p, name);
+            return ADE(sql, hashpassword(p), name);
         }
 
         public static string resetpassword(string name)
         {
             string np = GenerateRandomString();
             string sql = "update user set password =@p0,editpasswordtime='" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "' where name=@p1";
-            ADE(sql, np, name);
+            ADE(sql, hashpassword(np), name);
             return np;
+        }
+
+        /// <summary>Salted PBKDF2 (SHA-256) of a password: "pbkdf2:salt:hash" in base64.</summary>
+        private static string hashpassword(string p, string salt = null)
+        {
+            byte[] s = new byte[16];
+            if (salt == null)
+                using (RNGCryptoServiceProvider rng = new RNGCryptoServiceProvider()) rng.GetBytes(s);
+            else
+                s = Convert.FromBase64String(salt);
+            using (Rfc2898DeriveBytes kdf = new Rfc2898DeriveBytes(p, s, 10000, HashAlgorithmName.SHA256))
+                return "pbkdf2:" + Convert.ToBase64String(s) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+        }
+
+        private static bool checkpassword(string p, string stored)
+        {
+            string[] a = stored.Split(':');
+            return a.Length == 3 && hashpassword(p, a[1]) == stored;
         }
 
         public static string GenerateRandomString()
@@ -451,16 +481,21 @@ namespace BellaTor
             return command;
         }
         private static int ADE(string sql, params object[] args) {
-            return getCommand(sql, args).ExecuteNonQuery();
+            using (SQLiteCommand command = getCommand(sql, args))
+                return command.ExecuteNonQuery();
         }
         private static DataTable QUERY(string sql, params object[] args) {
-            SQLiteDataAdapter sda = new SQLiteDataAdapter(getCommand(sql, args));
-            DataTable dt = new DataTable();
-            sda.Fill(dt);
-            return dt;
+            using (SQLiteCommand command = getCommand(sql, args))
+            using (SQLiteDataAdapter sda = new SQLiteDataAdapter(command))
+            {
+                DataTable dt = new DataTable();
+                sda.Fill(dt);
+                return dt;
+            }
         }
         private static int COUNT(string sql, params object[] args) {
-            return Util.o2i(getCommand(sql, args).ExecuteScalar());
+            using (SQLiteCommand command = getCommand(sql, args))
+                return Util.o2i(command.ExecuteScalar());
         }
 
         

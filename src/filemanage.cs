@@ -6,8 +6,8 @@ namespace BellaTor
     public class FileManage
     {
         /// <summary>
-        /// Without filename, a name is generated and a database row added. Returns that name, empty
-        /// when filename is given, or the exception message.
+        /// Without filename, a name is generated and a database row added. An existing file is
+        /// replaced. Returns that name, empty when filename is given, or the exception message.
         /// </summary>
         public static string save(DLKFile m, string filename = "")
         {
@@ -33,7 +33,7 @@ namespace BellaTor
                     mmm.filename = ss;
                     ss = Program.filepath + ss + Program.filehouzui;
 
-                    // AppendAllText would add to an old file, so it is removed first.
+                    // A file of the same name (same device, same second) is replaced.
                     if (System.IO.File.Exists(ss))
                         System.IO.File.Delete(ss);
 
@@ -54,7 +54,7 @@ namespace BellaTor
                 }
 
 
-                System.IO.File.AppendAllText(ss, aa);
+                System.IO.File.WriteAllText(ss, aa);
             }
             catch (Exception ex)
             {

@@ -303,8 +303,6 @@ namespace BellaTor
             DLKFile m = new DLKFile { sysinfo = sysinfo, data = data, mark = marklist };
             if (f == FileFormat.dlog)
             {
-                // FileManage.save appends to an existing file.
-                if (File.Exists(path)) File.Delete(path);
                 string re = FileManage.save(m, path);
                 if (re != "") throw new Exception(re);
             }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.SQLite;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -184,15 +185,44 @@ namespace FlashLog.Tests
             var notes = Notes(() => Click(cfr, "button5_Click"));
             string np = notes.Single().Split(' ').Last();
             Assert.Equal(1, Sqlite.getuser(name, np).Rows.Count);
-            F<TextBox>(cfr, "textBox6").Text = np;
+            F<TextBox>(cfr, "textBox6").Text = "pw";
             F<TextBox>(cfr, "textBox7").Text = "new1";
-            F<TextBox>(cfr, "textBox8").Text = "new2";
+            F<TextBox>(cfr, "textBox8").Text = "new1";
             notes = Notes(() => Click(cfr, "button7_Click"));
+            Assert.Equal(1, Sqlite.getuser(name, np).Rows.Count);
+            F<TextBox>(cfr, "textBox6").Text = np;
+            F<TextBox>(cfr, "textBox8").Text = "new2";
+            notes.AddRange(Notes(() => Click(cfr, "button7_Click")));
             F<TextBox>(cfr, "textBox8").Text = "new1";
             notes.AddRange(Notes(() => Click(cfr, "button7_Click")));
-            Assert.Equal(new[] { M("passworddiffer"), M("success") }, notes);
+            Assert.Equal(new[] { M("oldpassworderr"), M("passworddiffer"), M("success") }, notes);
             Assert.Equal(1, Sqlite.getuser(name, "new1").Rows.Count);
             cfr.Dispose();
+        }
+
+        [Fact]
+        public void PasswordsAreKeptHashedAndAnOlderDatabasesPlainOnesStillLogIn()
+        {
+            string name = NewUser("user"), old = "old" + id;
+            using (var c = new SQLiteConnection("Data Source = " + Application.StartupPath + "\\FlashLog.db"))
+            {
+                c.Open();
+                // a row as an earlier version wrote it, the password in plain text
+                var insert = new SQLiteCommand("insert into user(name,password,role) values(@p0,'pw','user')", c);
+                insert.Parameters.AddWithValue("@p0", old);
+                insert.ExecuteNonQuery();
+                Sqlite.makedb();
+                var read = new SQLiteCommand("select password from user where name in (@p0,@p1)", c);
+                read.Parameters.AddWithValue("@p0", name);
+                read.Parameters.AddWithValue("@p1", old);
+                using (var r = read.ExecuteReader())
+                    for (int n = 0; n < 2; n++)
+                    {
+                        Assert.True(r.Read());
+                        Assert.NotEqual("pw", r.GetString(0));
+                    }
+            }
+            Assert.Equal(DialogResult.OK, Login(1, old, "pw").DialogResult);
         }
 
         [Fact]
