@@ -57,8 +57,10 @@ namespace BellaTor
             }
             catch (Exception e)
             {
-                // Errors are only logged, and AddTB below still runs on whatever file was written.
+                // Errors are logged and passed on to the caller, so AddTB below does not run on a
+                // broken file.
                 Console.Error.WriteLine("An error occurred: " + e.Message);
+                throw;
             }
             finally
             {
@@ -120,18 +122,18 @@ namespace BellaTor
             {
                 // 获取当前页面
                 iTextSharp.text.pdf.PdfImportedPage page = writer.GetImportedPage(reader, i);
-
-                // 添加原始页面
-                writer.AddPage(page);
+                // PdfCopy puts nothing of its DirectContent on a copied page: header and footer
+                // are drawn on the page's stamp, which is applied before the page is added.
+                PdfCopy.PageStamp stamp = writer.CreatePageStamp(page);
 
                 // 获取页面大小
                 Rectangle pageSize = reader.GetPageSizeWithRotation(i);
                 // TotalWidth must be set before WriteSelectedRows; on landscape A4 it is 842 − 50
-                // = 792.
+                // = 792, written from x = 25 so that 25 is left on each side.
                 header.TotalWidth = pageSize.Width - 50; // 留出边距
 
                 // 添加页眉
-                header.WriteSelectedRows(0, -1, pageSize.Width - 50, pageSize.Height - 30, writer.DirectContent);
+                header.WriteSelectedRows(0, -1, 25, pageSize.Height - 30, stamp.GetOverContent());
 
                 // 构建页脚内容
                 iTextSharp.text.pdf.PdfPCell footerCell = new iTextSharp.text.pdf.PdfPCell(new Phrase($"页脚文本 - 第{i}页", ChFont7));
@@ -144,7 +146,11 @@ namespace BellaTor
                 footer.TotalWidth = pageSize.Width - 50; // 留出边距
 
                 // 添加页脚
-                footer.WriteSelectedRows(0, -1, pageSize.Width - 50, 30, writer.DirectContent);
+                footer.WriteSelectedRows(0, -1, 25, 30, stamp.GetOverContent());
+                stamp.AlterContents();
+
+                // 添加原始页面
+                writer.AddPage(page);
             }
 
             // 关闭文档

@@ -81,6 +81,20 @@ namespace FlashLog.Tests
         }
 
         [Fact]
+        public void SampleTableCopyShowsHeaderAndFooterOnEachPage()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "pdfsample" + DateTime.Now.Ticks);
+            Directory.CreateDirectory(dir);
+            PDF.ExportToPdf(Path.Combine(dir, "t.pdf"));
+            // pdftotext reads only what lies on the page
+            var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "\"" + Path.Combine(dir, "lya.pdf") + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+            string text = pdftotext.StandardOutput.ReadToEnd();
+            Assert.Contains("1111111111111111111", text);
+            Assert.Contains("页脚文本 - 第1页", text);
+        }
+
+        [Fact]
         public void EmptyRecording()
         {
             var f = Make(0, new float[0]);
