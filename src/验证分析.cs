@@ -310,11 +310,10 @@ namespace BellaTor
                 myPane.YAxis.MajorGrid.IsVisible = true;
                 //设置字体大小为9
                 myPane.YAxis.Scale.FontSpec.Size = 9f;
-                // Min is set to 0 after MinAuto is turned on. ZedGraph treats an explicit Min as
-                // turning auto off, so the axis floor ends up at 0 unless AxisChange recomputes
-                // it.
-                myPane.YAxis.Scale.MinAuto = true;
+                // ZedGraph treats an explicit Min as turning auto off, so MinAuto is turned on
+                // after it: AxisChange sets the floor from the data, below zero too.
                 myPane.YAxis.Scale.Min = 0;
+                myPane.YAxis.Scale.MinAuto = true;
                 myPane.YAxis.Scale.Format = "0.0";
                 cures.Clear();
                 double minx = 0;
@@ -428,6 +427,7 @@ namespace BellaTor
                 // later embeds this file as its chart.
                 if (File.Exists(cureurl)) File.Delete(cureurl);
                 biao1.Save(cureurl);
+                biao1.Dispose();
 
                 ts("加载分析数据页");
                 if (tjs.Count > 0)

@@ -242,12 +242,34 @@ namespace FlashLog.Tests
         }
 
         [Fact]
+        public void ChartShowsReadingsBelowZero()
+        {
+            var freezer = mk("TF004", 0, new[] { -18.5f, -20.1f, -19.0f }, new[] { 40f, 41f, 42f });
+            FileManage.save(freezer, path("TF004.dlog"));
+            run("button加载文件_Click", path("TF004.dlog"));
+            Assert.True(get<ZedGraph.ZedGraphControl>("zg").GraphPane.YAxis.Scale.Min <= -20.1);
+        }
+
+        [Fact]
         public void PdfHoldsTheFourParts()
         {
             loadfiles();
-            run("button导出PDF_Click", path("r.pdf"));
+            bool chinese = Program.ischinese;
+            Program.ischinese = false; // switched to English, then temperature chosen
+            try
+            {
+                f.initlanguage();
+                get<ComboBox>("cbfxx").SelectedIndex = 0;
+                run("button导出PDF_Click", path("r.pdf"));
+            }
+            finally { Program.ischinese = chinese; }
             var r = new iTextSharp.text.pdf.PdfReader(path("r.pdf"));
             Assert.Equal(2, r.NumberOfPages);
+            var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-f 2 \"" + path("r.pdf") + "\" -")
+                { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = System.Text.Encoding.UTF8 });
+            string readings = pdftotext.StandardOutput.ReadToEnd();
+            Assert.Contains("20.2", readings);
+            Assert.DoesNotContain("52.0", readings);
         }
     }
 }
