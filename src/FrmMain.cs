@@ -308,9 +308,12 @@ namespace BellaTor
             }
         }
 
+        /// <summary>
+        /// Called from the detection thread, so the label is set on the UI thread.
+        /// </summary>
         private void zt(string str)
         {
-            toolStripStatusLabel未连接设备.Text = str;;
+            this.Invoke((MethodInvoker)(() => toolStripStatusLabel未连接设备.Text = str));
         }
 
         /// <summary>
@@ -345,12 +348,18 @@ namespace BellaTor
                     data.data = list;
                     data.mark = marklist;
                     // The saved file name becomes the report's display name. The path is passed as
-                    // empty, so the report opens as a new download.
+                    // empty, so the report opens as a new download. A failed save returns the error
+                    // text instead of a name.
                     string filename = FileManage.save(data, "");
+                    if (!File.Exists(Program.filepath + filename + Program.filehouzui)) throw new Exception(filename);
                     openfile("", filename, data, true);
                 }
-                catch (Exception)
+                catch (ThreadAbortException)
                 {
+                }
+                catch (Exception ex)
+                {
+                    this.Invoke((MethodInvoker)(() => new 提示框(1, Language.GetMessage("xiazaishibai", "下载失败") + " " + ex.Message).ShowDialog()));
                 }
                 finally
                 {

@@ -44,8 +44,11 @@ namespace BellaTor
         /// </summary>
         private static void WireUpEvents(Control control)
         {
-            control.MouseMove += (s, e) => ResetTimer();
-            control.KeyPress += (s, e) => ResetTimer();
+            // Removing first keeps a control that is wired again from getting a second handler.
+            control.MouseMove -= Input;
+            control.MouseMove += Input;
+            control.KeyPress -= Input;
+            control.KeyPress += Input;
 
             // 递归处理子控件
             foreach (Control c in control.Controls)
@@ -66,6 +69,11 @@ namespace BellaTor
                     }
                 };
             }
+        }
+
+        private static void Input(object sender, EventArgs e)
+        {
+            ResetTimer();
         }
 
         /// <summary>

@@ -124,6 +124,8 @@ namespace BellaTor
                     // A language type of 0 selects Chinese; any other value selects English.
                     Program.ischinese = Util.o2i(new Ini().ReadValue("language", "type")) == 0 ? true : false;
                     Application.Run(new 播放页());
+                    // Keeps the mutex, and with it the lock, alive until the program ends.
+                    GC.KeepAlive(m);
                 }
                 else
                 {

@@ -238,8 +238,8 @@ namespace BellaTor
 
         /// <summary>
         /// Gathers a reply that spans several reports. Each report contributes its data minus the
-        /// first byte. The loop leaves only when the total is exactly resultlenth. A total that
-        /// steps past it, or reads that keep failing, keep it reading.
+        /// first byte. The loop leaves when the total reaches resultlenth or steps past it, or at
+        /// the first read that fails, whose status is then returned.
         /// </summary>
         public string Send(byte[] dataToWrite, out byte[] result, int resultlenth, bool close = false)
         {
@@ -268,16 +268,20 @@ namespace BellaTor
                 {
                     while (true)
                     {
-                        // Reports whose status is not Success add nothing to the list and do not
-                        // end the loop.
+                        // A report whose status is not Success (an unplugged or silent device)
+                        // ends the loop with that status.
                         data = MyHidDevice.Read(100);
                         if (data.Status == HidDeviceData.ReadStatus.Success)
                         {
                             list.AddRange(data.Data.Skip(1).ToArray());
-                            if (list.Count == resultlenth)
+                            if (list.Count >= resultlenth)
                             {
                                 break;
                             }
+                        }
+                        else
+                        {
+                            break;
                         }
                     }
                 }
@@ -1275,10 +1279,9 @@ namespace BellaTor
                                 // carries on with the next one.
                                 MessageBox.Show("读扇区:" + res);
                             }
-
-                            y.Add(list1);
-                            y.Add(list0);
                         }
+                        y.Add(list1);
+                        y.Add(list0);
                         // Mark begin 
                         bool flag = false;
                         if (jdtbll != null)
@@ -1302,7 +1305,7 @@ namespace BellaTor
                             // three two-byte values. For example, a length of 38 gives (38 - 2) /
                             // 12 = 3 marks. Two marks with the same time make Dictionary.Add
                             // throw.
-                            int markcount = (result[1] - 2) / 12;
+                            int markcount = (result[0] - 2) / 12;
                             int tssk = 2;
                             for (int j = 0; j < markcount; j++)
                             {

@@ -22,6 +22,7 @@ namespace BellaTor
             Path.AddArc(r.X, r.Y + r.Height - d, d, d, 90, 90);   //3
             Path.CloseFigure();         //闭合曲线
             this.Region = new Region(Path);      //设置控件的区域对象
+            Path.Dispose();
             base.OnPaint(pevent);
         }
 

@@ -58,6 +58,8 @@ namespace HidLibrary
         /// <summary>[device time in seconds since 1970 in the device's zone, td1, td2].</summary>
         public List<decimal[]> readings = new List<decimal[]>();
         public List<Mark> marks = new List<Mark>();
+        /// <summary>0 or more: a sector read sends only that many frames, then the logger is silent, as one unplugged mid-download.</summary>
+        public int unplugafter = -1;
     }
 
     class Mark
@@ -103,7 +105,6 @@ namespace HidLibrary
             catch (Exception) { connected = false; return false; }
             int len = d[0];
             if (len >= d.Length || d[len] != Sum(d, len)) return true;   // a bad frame gets no answer
-            byte head = d[1];
             List<byte> p = new List<byte>();
             switch (d[1])
             {
@@ -167,19 +168,18 @@ namespace HidLibrary
                         decimal[] r = m.readings[i];
                         BitConverter.GetBytes((uint)r[0]).Concat(Tenths((float)r[1])).Concat(Tenths((float)r[2])).ToArray().CopyTo(sector, o);
                     }
-                    for (int o = 0; o < sector.Length; o += 64) replies.Enqueue(sector.Skip(o).Take(64).ToArray());
+                    for (int o = 0; o < sector.Length && replies.Count != m.unplugafter; o += 64) replies.Enqueue(sector.Skip(o).Take(64).ToArray());
                     return true;
                 case 40: state = 2; break;
                 case 42: p.Add((byte)m.languagetype); break;
                 case 43: m.languagetype = d[2]; break;
                 case 44: m.readings.Clear(); m.marks.Clear(); break;
-                case 46:   // byte 1 holds 2 + 12 * count; up to 5 marks fit in a frame
+                case 46:   // byte 0 (the length) holds 2 + 12 * count; up to 5 marks fit in a frame
                     foreach (Mark k in m.marks.Take(5))
                     {
                         p.AddRange(Clock(k.time));
                         foreach (float v in k.values) p.AddRange(Tenths(v));
                     }
-                    head = (byte)(p.Count + 2);
                     break;
                 case 50: File.WriteAllBytes(path + ".firmware.bin", new byte[0]); break;
                 case 51:
@@ -193,7 +193,7 @@ namespace HidLibrary
                 default: return true;
             }
             if (d[1] % 2 == 1 || d[1] == 44) File.WriteAllText(path, JsonConvert.SerializeObject(m, Formatting.Indented));
-            Frame(head, p);
+            Frame(d[1], p);
             return true;
         }
 

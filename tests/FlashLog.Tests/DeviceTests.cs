@@ -61,12 +61,14 @@ namespace FlashLog.Tests
             return typeof(FrmMain).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm);
         }
 
-        /// <summary>Clicks 设备识别 (as the start does) and pumps messages until detection and any download end.</summary>
-        internal static FrmMain Detect(FrmMain frm = null)
+        /// <summary>Clicks 设备识别 (as the start does), or shows the window whose Load does it, and pumps
+        /// messages until detection and any download end.</summary>
+        internal static FrmMain Detect(FrmMain frm = null, bool show = false)
         {
             frm = frm ?? new FrmMain();
             IntPtr handle = frm.Handle;
-            typeof(FrmMain).GetMethod("toolStripButton设备识别_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
+            if (show) frm.Show();
+            else typeof(FrmMain).GetMethod("toolStripButton设备识别_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(frm, new object[] { null, null });
             DateTime end = DateTime.Now.AddSeconds(30);
             while (DateTime.Now < end && !(((ToolStripButton)Member(frm, "toolStripButton设备识别")).Enabled
                 && (Member(frm, "thdownload") == null || !((Thread)Member(frm, "thdownload")).IsAlive)))
@@ -96,11 +98,20 @@ namespace FlashLog.Tests
             Device(string.Format("[{0}, 25.3, 60.0], [{1}, -1.5, 70.5], [{2}, 31.2, 55.0]", T0, T0 + 60, T0 + 120),
                 @"{""time"": ""2024-05-01 08:01:00"", ""values"": [30.0, 0.0, 31.2]}");
             Directory.CreateDirectory(Program.filepath);
-            using (FrmMain frm = Detect())
+            // the window shown, with WinForms' check of controls touched from another thread on
+            Control.CheckForIllegalCrossThreadCalls = true;
+            try
             {
-                Assert.Equal(Language.GetMessage("connected", "已连接"), ((ToolStripStatusLabel)Member(frm, "toolStripStatusLabel未连接设备")).Text);
-                Assert.True(((ToolStripButton)Member(frm, "toolStripButton参数设置")).Enabled);
-                Assert.Equal("24050001", FrmMain.msystem.xlh);
+                using (FrmMain frm = Detect(show: true))
+                {
+                    Assert.Equal(Language.GetMessage("connected", "已连接"), ((ToolStripStatusLabel)Member(frm, "toolStripStatusLabel未连接设备")).Text);
+                    Assert.True(((ToolStripButton)Member(frm, "toolStripButton参数设置")).Enabled);
+                    Assert.Equal("24050001", FrmMain.msystem.xlh);
+                }
+            }
+            finally
+            {
+                Control.CheckForIllegalCrossThreadCalls = false;
             }
             string name = Directory.GetFiles(Program.filepath, "24050001_*" + Program.filehouzui).Select(Path.GetFileNameWithoutExtension).Max();
             DLKFile data = FileManage.getbyname(name);
@@ -111,6 +122,38 @@ namespace FlashLog.Tests
             Assert.Equal(3, row.recordcount);
             Assert.StartsWith("max:31.2,min:-1.5,avg:18.333", row.td1tjinfo);
             Assert.StartsWith("max:70.5,min:55,avg:61.8333", row.td2tjinfo);
+        }
+
+        [Fact]
+        public void ADownloadThatCannotBeSavedSaysSoAndOpensNoReport()
+        {
+            string folder = Program.filepath, asked = null;
+            var before = Sqlite.queryfile("0", "9", "24050001_").Select(r => r.filename).ToList();
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (提示框 q in Application.OpenForms.OfType<提示框>().ToList())
+                {
+                    asked = q.Controls["label1"].Text;
+                    q.DialogResult = DialogResult.OK;
+                }
+            };
+            Program.filepath = Path.Combine(Path.GetTempPath(), "flashlog_missing_" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            t.Start();
+            try
+            {
+                using (FrmMain frm = Detect())
+                {
+                    Assert.StartsWith(Language.GetMessage("xiazaishibai", "") + " ", asked);
+                    Assert.Empty(frm.MdiChildren);
+                }
+            }
+            finally
+            {
+                t.Dispose();
+                Program.filepath = folder;
+                foreach (string n in Sqlite.queryfile("0", "9", "24050001_").Select(r => r.filename).Except(before)) Sqlite.delfilebyname(n);
+            }
         }
 
         [Fact]
@@ -167,6 +210,28 @@ namespace FlashLog.Tests
             Assert.Equal(new List<float> { 30.5f, -2f, 31f }, marks[new DateTime(2024, 5, 1, 8, 30, 0)]);
             Assert.Equal(2, marks.Count);
             Assert.Equal(System.Windows.Forms.DialogResult.OK, jdt.DialogResult);
+        }
+
+        [Fact]
+        public void ALoggerUnpluggedMidSectorEndsTheDownloadAndSaysSo()
+        {
+            File.WriteAllText(file, "{" + Settings + @", ""unplugafter"": 10, ""readings"": [[" + T0 + @", 25.3, 60.0]], ""marks"": []}");
+            var boxes = new HashSet<Form>();
+            var t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form x in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && boxes.Add(x)).ToList())
+                    x.BeginInvoke((MethodInvoker)(() => x.DialogResult = DialogResult.OK));
+            };
+            List<M_Record> records = null; List<double> xs; List<List<double>> y; Dictionary<DateTime, List<float>> marks;
+            var download = new Thread(() => bll.GetHistory(out records, out xs, out y, out marks)) { IsBackground = true };
+            t.Start();
+            download.Start();
+            for (DateTime end = DateTime.Now.AddSeconds(20); download.IsAlive && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+            t.Dispose();
+            Assert.False(download.IsAlive);
+            Assert.Equal("读扇区:WaitTimedOut", (string)boxes.Single().GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(boxes.Single()));
+            Assert.Empty(records);
         }
 
         [Fact]
