@@ -208,8 +208,10 @@ namespace FlashLog.Tests
             {
                 c.Open();
                 // a row as an earlier version wrote it, the password in plain text
-                var insert = new SQLiteCommand("insert into user(name,password,role) values(@p0,'pw','user')", c);
+                var insert = new SQLiteCommand("insert into user(name,password,role) values(@p0,@p1,@p2)", c);
                 insert.Parameters.AddWithValue("@p0", old);
+                insert.Parameters.AddWithValue("@p1", "pw");
+                insert.Parameters.AddWithValue("@p2", "user");
                 insert.ExecuteNonQuery();
                 Sqlite.makedb();
                 var read = new SQLiteCommand("select password from user where name in (@p0,@p1)", c);

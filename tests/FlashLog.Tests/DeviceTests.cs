@@ -217,19 +217,23 @@ namespace FlashLog.Tests
         {
             File.WriteAllText(file, "{" + Settings + @", ""unplugafter"": 10, ""readings"": [[" + T0 + @", 25.3, 60.0]], ""marks"": []}");
             var boxes = new HashSet<Form>();
-            var t = new System.Windows.Forms.Timer { Interval = 100 };
-            t.Tick += (s, e) =>
-            {
-                foreach (Form x in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && boxes.Add(x)).ToList())
-                    x.BeginInvoke((MethodInvoker)(() => x.DialogResult = DialogResult.OK));
-            };
             List<M_Record> records = null; List<double> xs; List<List<double>> y; Dictionary<DateTime, List<float>> marks;
-            var download = new Thread(() => bll.GetHistory(out records, out xs, out y, out marks)) { IsBackground = true };
-            t.Start();
+            // The download thread answers its own message box (a timer of that thread); this thread only
+            // waits: two threads driving X11 windows at once can deadlock under Mono.
+            var download = new Thread(() =>
+            {
+                var t = new System.Windows.Forms.Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form x in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name == "MessageBoxForm" && boxes.Add(x)).ToList())
+                        x.DialogResult = DialogResult.OK;
+                };
+                t.Start();
+                bll.GetHistory(out records, out xs, out y, out marks);
+                t.Dispose();
+            }) { IsBackground = true };
             download.Start();
-            for (DateTime end = DateTime.Now.AddSeconds(20); download.IsAlive && DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
-            t.Dispose();
-            Assert.False(download.IsAlive);
+            Assert.True(download.Join(20000));
             Assert.Equal("读扇区:WaitTimedOut", (string)boxes.Single().GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(boxes.Single()));
             Assert.Empty(records);
         }
