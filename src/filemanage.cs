@@ -33,10 +33,6 @@ namespace BellaTor
                     mmm.filename = ss;
                     ss = Program.filepath + ss + Program.filehouzui;
 
-                    // A file of the same name (same device, same second) is replaced.
-                    if (System.IO.File.Exists(ss))
-                        System.IO.File.Delete(ss);
-
                     mmm.devicetype = m.sysinfo.sblx;
                     if (ct > 0)
                     {
