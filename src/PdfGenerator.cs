@@ -538,7 +538,7 @@ namespace BellaTor
                     columns.Add(column);
                 }
 
-                // 第4步：为每一列数据创建一个子表格（6个）
+                // 为每一列数据创建一个子表格（6个）
                 // 注意：这里每个子表格的宽度将由外层表格统一设置
                 PdfPTable[] colTables = new PdfPTable[6];
                 for (int col = 0; col < 6; col++)
@@ -555,7 +555,7 @@ namespace BellaTor
                     }
                 }
 
-                // 第5步：将这6个子表格放入一个外层表格中，实现分页并排显示
+                // 将这6个子表格放入一个外层表格中，实现分页并排显示
                 PdfPTable outerTable = new PdfPTable(6);
                 outerTable.WidthPercentage = 100;
                 // 设置每列宽度相等
@@ -723,7 +723,7 @@ namespace BellaTor
                     columns.Add(column);
                 }
 
-                // 第4步：为每一列数据创建一个子表格（6个）
+                // 为每一列数据创建一个子表格（6个）
                 // 注意：这里每个子表格的宽度将由外层表格统一设置
                 PdfPTable[] colTables = new PdfPTable[6];
                 for (int col = 0; col < 6; col++)
@@ -740,7 +740,7 @@ namespace BellaTor
                     }
                 }
 
-                // 第5步：将这6个子表格放入一个外层表格中，实现分页并排显示
+                // 将这6个子表格放入一个外层表格中，实现分页并排显示
                 PdfPTable outerTable = new PdfPTable(6);
                 outerTable.WidthPercentage = 100;
                 // 设置每列宽度相等
