@@ -327,7 +327,7 @@ namespace BellaTor
             try
             {
                 byte[] result = new byte[] { };
-                byte[] test = new byte[] { 2, 2, 4 };
+                byte[] test = new byte[] { 2, CMD_RD_VERSION, 4 };
                 string res = Send(test, out result);
                 // Shows only the first 7 reply bytes, the same frame GetSysParam reads for the
                 // version.
@@ -355,7 +355,7 @@ namespace BellaTor
             {
                 byte[] result = new byte[] { };
 
-                byte[] data = new byte[] { 2, 2, 4 };
+                byte[] data = new byte[] { 2, CMD_RD_VERSION, 4 };
                 string res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -377,7 +377,7 @@ namespace BellaTor
                     return "读取软件版本:" + res;
                 }
 
-                data = new byte[] { 2, CMD_RD_DEV_NAME, CMD_RD_CURVE_TABLE1 };
+                data = new byte[] { 2, CMD_RD_DEV_NAME, 30 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -526,7 +526,7 @@ namespace BellaTor
                     return "读取通道信息:" + res;
                 }
 
-                data = new byte[] { 2, CMD_RD_USR_CNT, CMD_RD_SYS_TIME };
+                data = new byte[] { 2, CMD_RD_USR_CNT, 16 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -541,7 +541,7 @@ namespace BellaTor
                     return "读取使用次数:" + res;
                 }
 
-                data = new byte[] { 2, CMD_RD_FILE_TYPE, CMD_RD_USR_CNT };
+                data = new byte[] { 2, CMD_RD_FILE_TYPE, 14 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -557,7 +557,7 @@ namespace BellaTor
                 }
 
                 int len = 60;
-                data = new byte[] { 2, CMD_RD_NOTE, CMD_RD_DEV_NAME };
+                data = new byte[] { 2, CMD_RD_NOTE, 28 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -575,7 +575,7 @@ namespace BellaTor
                 }
 
                 len = 60;
-                data = new byte[] { 2, CMD_RD_URL, CMD_RD_NOTE };
+                data = new byte[] { 2, CMD_RD_URL, 26 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -590,8 +590,7 @@ namespace BellaTor
                     return "读取公司网站:" + res;
                 }
 
-                // CMD_WT_CLR_MEMORY (44) is used here as the checksum value: 2 + 42 = 44.
-                data = new byte[] { 2, CMD_RD_LANG,CMD_WT_CLR_MEMORY };
+                data = new byte[] { 2, CMD_RD_LANG, 44 };
                 res = Send(data, out result);
                 if (res == "Success")
                 {
@@ -681,10 +680,10 @@ namespace BellaTor
                 }
                 main.strStatus = "设置设备信息";
                 byte[] devinf = new byte[11];
-                // The constants here and below are used as plain numbers. devinf[0] is the frame
-                // length 10, and the checksum goes at index 10, which is the last of the 11 bytes.
-                devinf[0] = CMD_RD_FLAGS;
-                devinf[1] = 5;
+                // devinf[0] is the frame length 10, and the checksum goes at index 10, which is the
+                // last of the 11 bytes.
+                devinf[0] = 10;
+                devinf[1] = CMD_WT_DEV_INFO;
                 index = 2;
                 // Each byte of the serial is written little-endian into [2..5], mirroring the read
                 // in GetSysParam. BitConverter on an int always returns 4 bytes.
@@ -718,7 +717,7 @@ namespace BellaTor
                 bits = bits.PadLeft(8, '0');
                 devinf[9] = Convert.ToByte(bits, 2);
 
-                devinf[CMD_RD_FLAGS] = CRC.ADD2(devinf.Take(devinf.Length - 1).ToArray());
+                devinf[10] = CRC.ADD2(devinf.Take(devinf.Length - 1).ToArray());
                 res = Send(devinf, out result);
                 if (res == "Success")
                 {
@@ -730,12 +729,11 @@ namespace BellaTor
                     return "设置设备信息:" + res;
                 }
                 main.strStatus = "设置通用时间";
-                // A 25-byte frame with length 24 and the checksum at index 24. The constant names
-                // used as indexes stand only for their numbers, 10 to 24, and the field layout
+                // A 25-byte frame with length 24 and the checksum at index 24. The field layout
                 // matches the read at GER_TIME.
                 byte[] currency = new byte[25];
-                currency[0] = CMD_RD_URL;
-                currency[1] = 7;
+                currency[0] = 24;
+                currency[1] = CMD_WT_GER_TIME;
                 currency[2] = Convert.ToByte(m.timeformat);
                 currency[3] = Convert.ToByte(m.areadate);
                 // Logs the UTC offset for the chosen index. A stored index above 24 makes this
@@ -748,25 +746,25 @@ namespace BellaTor
                 byte[] almystime = BitConverter.GetBytes(m.alarmystime);
                 currency[8] = almystime[0];
                 if (almystime.Length > 1) currency[9] = almystime[1];
-                if (almystime.Length > 2) currency[CMD_RD_FLAGS] = almystime[2];
-                if (almystime.Length > 3) currency[CMD_WT_FLAGS] = almystime[3];
+                if (almystime.Length > 2) currency[10] = almystime[2];
+                if (almystime.Length > 3) currency[11] = almystime[3];
                 byte[] enystimes = BitConverter.GetBytes(m.enystime);
-                currency[CMD_RD_FILE_TYPE] = enystimes[0];
-                if (enystimes.Length > 1) currency[CMD_WT_FILE_TYPE] = enystimes[1];
-                if (enystimes.Length > 2) currency[CMD_RD_USR_CNT] = enystimes[2];
-                if (enystimes.Length > 3) currency[CMD_WT_USR_CNT] = enystimes[3];
+                currency[12] = enystimes[0];
+                if (enystimes.Length > 1) currency[13] = enystimes[1];
+                if (enystimes.Length > 2) currency[14] = enystimes[2];
+                if (enystimes.Length > 3) currency[15] = enystimes[3];
                 // The start time goes back as year minus 2000 through the second. A year before
                 // 2000 or after 2255 makes Convert.ToByte throw.
                 DateTime d = DateTime.Parse(m.dsentime);
-                currency[CMD_RD_SYS_TIME] = Convert.ToByte(d.Year - 2000);
-                currency[CMD_WT_SYS_TIME] = Convert.ToByte(d.Month);
+                currency[16] = Convert.ToByte(d.Year - 2000);
+                currency[17] = Convert.ToByte(d.Month);
                 currency[18] = Convert.ToByte(d.Day);
                 currency[19] = Convert.ToByte(d.Hour);
-                currency[CMD_RD_CH1_AD] = Convert.ToByte(d.Minute);
-                currency[CMD_WT_CH1_AD] = Convert.ToByte(d.Second);
-                currency[CMD_RD_CH2_AD] = Convert.ToByte(m.recordunit);
-                currency[CMD_WT_CH2_AD] = Convert.ToByte(m.recordtime);
-                currency[CMD_RD_URL] = CRC.ADD2(currency.Take(currency.Length - 1).ToArray());
+                currency[20] = Convert.ToByte(d.Minute);
+                currency[21] = Convert.ToByte(d.Second);
+                currency[22] = Convert.ToByte(m.recordunit);
+                currency[23] = Convert.ToByte(m.recordtime);
+                currency[24] = CRC.ADD2(currency.Take(currency.Length - 1).ToArray());
                 res = Send(currency, out result);
                 if (res == "Success")
                 {
@@ -824,9 +822,9 @@ namespace BellaTor
 
                 main.strStatus = "设置通道信息";
                 // A 15-byte frame with length 14 and the checksum at index 14.
-                byte[] passage = new byte[CMD_WT_USR_CNT];
-                passage[0] = CMD_RD_USR_CNT;
-                passage[1] = 9;
+                byte[] passage = new byte[15];
+                passage[0] = 14;
+                passage[1] = CMD_WT_CH_PARAM;
                 // Each limit is sent in tenths as a two-byte integer, low byte first. For example,
                 // 25.3 becomes 253, which is 0xFD then 0x00, and -5.0 becomes -50.
                 int temp = Util.o2i((Util.o2f(m.td1sx) * 10));
@@ -842,12 +840,12 @@ namespace BellaTor
                 passage[8] = Util.GetLowByte(temp);
                 passage[9] = Util.GetHighByte(temp);
                 temp = Util.o2i((Util.o2f(m.td1bc) * 10));
-                passage[CMD_RD_FLAGS] = Util.GetLowByte(temp);
-                passage[CMD_WT_FLAGS] = Util.GetHighByte(temp);
+                passage[10] = Util.GetLowByte(temp);
+                passage[11] = Util.GetHighByte(temp);
                 temp = Util.o2i((Util.o2f(m.td2bc) * 10));
-                passage[CMD_RD_FILE_TYPE] = Util.GetLowByte(temp);
-                passage[CMD_WT_FILE_TYPE] = Util.GetHighByte(temp);
-                passage[CMD_RD_USR_CNT] = CRC.ADD2(passage.Take(passage.Length - 1).ToArray());
+                passage[12] = Util.GetLowByte(temp);
+                passage[13] = Util.GetHighByte(temp);
+                passage[14] = CRC.ADD2(passage.Take(passage.Length - 1).ToArray());
 
                 res = Send(passage, out result);
                 if (res == "Success")
@@ -1016,11 +1014,11 @@ namespace BellaTor
             byte[] cmd = new byte[3];
             if (channel == 0)
             {
-                cmd = new byte[] { 2, CMD_RD_CH1_AD, CMD_RD_CH2_AD };
+                cmd = new byte[] { 2, CMD_RD_CH1_AD, 22 };
             }
             else
             {
-                cmd = new byte[] { 2, CMD_RD_CH2_AD, CMD_RD_URL };
+                cmd = new byte[] { 2, CMD_RD_CH2_AD, 24 };
             }
 
             byte[] result_ = new byte[] { };
@@ -1051,8 +1049,8 @@ namespace BellaTor
                 byte[] data = new byte[3] { 2, 0, 0 };
                 switch (td)
                 {
-                    case 1: data = new byte[3] { 2, CMD_RD_CURVE_TABLE1, CMD_RD_CURVE_TABLE2 }; break;
-                    case 2: data = new byte[3] { 2, CMD_RD_CURVE_TABLE2, CMD_RD_MEMORY }; break;
+                    case 1: data = new byte[3] { 2, CMD_RD_CURVE_TABLE1, 32 }; break;
+                    case 2: data = new byte[3] { 2, CMD_RD_CURVE_TABLE2, 34 }; break;
                 }
                 byte[] result = new byte[] { };
                 string res = Send(data, out result);
@@ -1169,12 +1167,12 @@ namespace BellaTor
                 }
                 if (res == "Success")
                 {
-                    result = result.Take(CMD_WT_URL).ToArray();
+                    result = result.Take(25).ToArray();
                     // The zone index is turned into seconds. For example, index 20 (+8) gives
                     // 28800, which gettime subtracts from every timestamp.
                     int areaTime = areaArray[result[3]] * 3600;
                     Console.WriteLine("zone " + result[3] + " " + areaArray[result[3]] + " area " + (areaTime*3600));
-                    data = new byte[3] { 2, CMD_RD_MEMORY, CMD_RD_DATA };    //读地址表
+                    data = new byte[3] { 2, CMD_RD_MEMORY, 36 };    //读地址表
                     if (jdtbll != null)
                     {
                         jdtbll.set1s(Language.GetMessage("getcunchuinfo", "读取存储信息"));
@@ -1191,9 +1189,9 @@ namespace BellaTor
                         // only logged.
                         int id1 = Util.byte4toint(result[5], result[4], result[3], result[2]);
                         int maxdatasector = Util.byte4toint(result[9], result[8], result[7], result[6]);
-                        int id2 = Util.byte4toint(result[CMD_WT_FILE_TYPE], result[CMD_RD_FILE_TYPE], result[CMD_WT_FLAGS], result[CMD_RD_FLAGS]);
-                        int id3 = Util.byte4toint(result[CMD_WT_SYS_TIME], result[CMD_RD_SYS_TIME], result[CMD_WT_USR_CNT], result[CMD_RD_USR_CNT]);
-                        int id4 = Util.byte4toint(result[CMD_WT_CH1_AD], result[CMD_RD_CH1_AD], result[19], result[18]);
+                        int id2 = Util.byte4toint(result[13], result[12], result[11], result[10]);
+                        int id3 = Util.byte4toint(result[17], result[16], result[15], result[14]);
+                        int id4 = Util.byte4toint(result[21], result[20], result[19], result[18]);
                         if(main.isdebug)MessageBox.Show(("存储信息：" + Util.byteToHexStr(data, false)), ("扇区数：" + maxdatasector));
 
                         List<double> list1 = new List<double>();
@@ -1437,12 +1435,12 @@ namespace BellaTor
             try
             {
                 升级.step1(1);
-                byte[] data = new byte[3] { 2, 0, 2 };
+                byte[] data = new byte[3] { 2, CMD_RD_STA, 2 };
                 byte[] result = new byte[] { };
                 string res = Send(data, out result);
                 if (res == "Success")
                 {
-                    if (!checkCmd(result, 0))
+                    if (!checkCmd(result, CMD_RD_STA))
                         return "false";
                     Console.WriteLine("resulted " + result[2]);
                     升级.step1(1);
@@ -1452,7 +1450,7 @@ namespace BellaTor
                     if (result[2] == 0 || 1 == result[2])
                     {
                          main.strStatus = "设备处于APP状态正在准备中请稍后...";
-                        data = new byte[3] { 2, CMD_RD_RST, CMD_RD_LANG };
+                        data = new byte[3] { 2, CMD_RD_RST, 42 };
                         res = Send(data, out result);
                         if (res == "Success")
                         {
