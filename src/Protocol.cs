@@ -117,7 +117,7 @@ namespace BellaTor
             if (MyHidDevice.IsConnected)
             {
                 HidDeviceData data = null;
-                string kk = "";
+                string status = "";
 
                 // wait for one second, may be better to have this as setting parameter
                 int timeoutMs = 1000;
@@ -138,7 +138,7 @@ namespace BellaTor
                 if (!readCompleted.WaitOne(timeoutMs + 100))
                 {
                     readThread.Abort();   // read did not terminate...  
-                    kk = "timeout";
+                    status = "timeout";
                     result = null;
                 }
                 else
@@ -150,22 +150,22 @@ namespace BellaTor
                     switch (data.Status)
                     {
                         case HidDeviceData.ReadStatus.NoDataRead:
-                            kk = "NoDataRead";
+                            status = "NoDataRead";
                             break;
                         case HidDeviceData.ReadStatus.NotConnected:
-                            kk = "NotConnected";
+                            status = "NotConnected";
                             break;
                         case HidDeviceData.ReadStatus.ReadError:
-                            kk = "ReadError";
+                            status = "ReadError";
                             break;
                         case HidDeviceData.ReadStatus.Success:
-                            kk = "Success";
+                            status = "Success";
                             break;
                         case HidDeviceData.ReadStatus.WaitFail:
-                            kk = "WaitFail";
+                            status = "WaitFail";
                             break;
                         case HidDeviceData.ReadStatus.WaitTimedOut:
-                            kk = "WaitTimedOut";
+                            status = "WaitTimedOut";
                             break;
                     }
                 }
@@ -174,7 +174,7 @@ namespace BellaTor
                 {
                     MyHidDevice.CloseDevice();
                 }
-                return kk;
+                return status;
             }
             result = null;
             return "设备未连接";
@@ -203,26 +203,26 @@ namespace BellaTor
             {
                 HidDeviceData data = MyHidDevice.Read(100);
                 result = data.Data;
-                string kk = "";
+                string status = "";
                 switch (data.Status)
                 {
                     case HidDeviceData.ReadStatus.NoDataRead:
-                        kk = "NoDataRead";
+                        status = "NoDataRead";
                         break;
                     case HidDeviceData.ReadStatus.NotConnected:
-                        kk = "NotConnected";
+                        status = "NotConnected";
                         break;
                     case HidDeviceData.ReadStatus.ReadError:
-                        kk = "ReadError";
+                        status = "ReadError";
                         break;
                     case HidDeviceData.ReadStatus.Success:
-                        kk = "Success";
+                        status = "Success";
                         break;
                     case HidDeviceData.ReadStatus.WaitFail:
-                        kk = "WaitFail";
+                        status = "WaitFail";
                         break;
                     case HidDeviceData.ReadStatus.WaitTimedOut:
-                        kk = "WaitTimedOut";
+                        status = "WaitTimedOut";
                         break;
                 }
 
@@ -230,7 +230,7 @@ namespace BellaTor
                 {
                     MyHidDevice.CloseDevice();
                 }
-                return kk;
+                return status;
             }
             result = null;
             return "设备未连接";
@@ -288,27 +288,27 @@ namespace BellaTor
 
                 result = list.ToArray();
 
-                string kk = "";
+                string status = "";
                 // The status reported is that of the last report read, not of the first one.
                 switch (data.Status)
                 {
                     case HidDeviceData.ReadStatus.NoDataRead:
-                        kk = "NoDataRead";
+                        status = "NoDataRead";
                         break;
                     case HidDeviceData.ReadStatus.NotConnected:
-                        kk = "NotConnected";
+                        status = "NotConnected";
                         break;
                     case HidDeviceData.ReadStatus.ReadError:
-                        kk = "ReadError";
+                        status = "ReadError";
                         break;
                     case HidDeviceData.ReadStatus.Success:
-                        kk = "Success";
+                        status = "Success";
                         break;
                     case HidDeviceData.ReadStatus.WaitFail:
-                        kk = "WaitFail";
+                        status = "WaitFail";
                         break;
                     case HidDeviceData.ReadStatus.WaitTimedOut:
-                        kk = "WaitTimedOut";
+                        status = "WaitTimedOut";
                         break;
                 }
 
@@ -316,7 +316,7 @@ namespace BellaTor
                 {
                     MyHidDevice.CloseDevice();
                 }
-                return kk;
+                return status;
             }
             result = null;
             return "设备未连接";
@@ -1187,19 +1187,19 @@ namespace BellaTor
                         // The memory table holds five Int32 values, little-endian from result[2].
                         // Only the sector count at [6..9] drives the loop, and the other four are
                         // only logged.
-                        int id1 = Util.byte4toint(result[5], result[4], result[3], result[2]);
+                        int recordcount = Util.byte4toint(result[5], result[4], result[3], result[2]);
                         int maxdatasector = Util.byte4toint(result[9], result[8], result[7], result[6]);
-                        int id2 = Util.byte4toint(result[13], result[12], result[11], result[10]);
-                        int id3 = Util.byte4toint(result[17], result[16], result[15], result[14]);
-                        int id4 = Util.byte4toint(result[21], result[20], result[19], result[18]);
+                        int onebyte = Util.byte4toint(result[13], result[12], result[11], result[10]);
+                        int maxrecordcount = Util.byte4toint(result[17], result[16], result[15], result[14]);
+                        int oneshanqulen = Util.byte4toint(result[21], result[20], result[19], result[18]);
                         if(main.isdebug)MessageBox.Show(("存储信息：" + Util.byteToHexStr(data, false)), ("扇区数：" + maxdatasector));
 
                         List<double> list1 = new List<double>();
                         List<double> list0 = new List<double>();
-                        Console.WriteLine("recordcount: " + id1);
-                        Console.WriteLine("onebyte: " + id2);
-                        Console.WriteLine("maxrecordcount: " + id3);
-                        Console.WriteLine("oneshanqulen: " + id4);
+                        Console.WriteLine("recordcount: " + recordcount);
+                        Console.WriteLine("onebyte: " + onebyte);
+                        Console.WriteLine("maxrecordcount: " + maxrecordcount);
+                        Console.WriteLine("oneshanqulen: " + oneshanqulen);
                         Console.WriteLine("sector num: " + maxdatasector);
                         if (jdtbll != null)
                         {
@@ -1564,8 +1564,8 @@ namespace BellaTor
         /// </summary>
         public string gettime(byte b1, byte b2, byte b3, byte b4, int areaTime)
         {
-            byte[] ss = new byte[] { b1, b2, b3, b4 };
-            uint n = BitConverter.ToUInt32(ss, 0);
+            byte[] bytes = new byte[] { b1, b2, b3, b4 };
+            uint n = BitConverter.ToUInt32(bytes, 0);
             uint m = (uint)(((long)n) - areaTime); 
             System.DateTime dateTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new System.DateTime(1970, 1, 1));
             DateTime start = dateTime.AddSeconds(m);
