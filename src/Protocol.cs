@@ -531,7 +531,7 @@ namespace BellaTor
                 if (res == "Success")
                 {
                     result = result.Take(4).ToArray();
-                    m.usecount = Util.o2s((int)(result[2]));
+                    m.usecount = Util.o2s(result[2]);
 
                     main.strStatus = "读取使用次数";
                     if (main.isdebug) MessageBox.Show(("读取使用次数:\r\n发送：" + Util.byteToHexStr(data, false) + "\r\n回复:" + Util.byteToHexStr(result, false)));
@@ -738,7 +738,7 @@ namespace BellaTor
                 currency[3] = Convert.ToByte(m.areadate);
                 // Logs the UTC offset for the chosen index. A stored index above 24 makes this
                 // line throw before anything is sent.
-                Console.WriteLine("set area " +  areaArray[ (int)currency[3] ]);
+                Console.WriteLine("set area " +  areaArray[currency[3]]);
                 currency[4] = Util.GetLowByte(m.ledshowtime);
                 currency[5] = Util.GetHighByte(m.ledshowtime);
                 currency[6] = Util.GetLowByte(Util.o2i(m.caiyangtime));
@@ -789,18 +789,12 @@ namespace BellaTor
                 Console.WriteLine("current system local time " + current);
                 Console.WriteLine("current system utc time " + coordinatedUniversalTime);
                 Console.WriteLine("current system GMT" + areaArray[zoneArea] +" time " + currentSysTime);
-                string year = currentSysTime.Year.ToString();
-                string mon = currentSysTime.Month.ToString();
-                string day = currentSysTime.Day.ToString();
-                string h = currentSysTime.Hour.ToString();
-                string min = currentSysTime.Minute.ToString();
-                string s = currentSysTime.Second.ToString();
-                time[2] = Convert.ToByte(int.Parse(year) - 2000);
-                time[3] = Convert.ToByte(int.Parse(mon));
-                time[4] = Convert.ToByte(int.Parse(day));
-                time[5] = Convert.ToByte(int.Parse(h));
-                time[6] = Convert.ToByte(int.Parse(min));
-                time[7] = Convert.ToByte(int.Parse(s));
+                time[2] = Convert.ToByte(currentSysTime.Year - 2000);
+                time[3] = Convert.ToByte(currentSysTime.Month);
+                time[4] = Convert.ToByte(currentSysTime.Day);
+                time[5] = Convert.ToByte(currentSysTime.Hour);
+                time[6] = Convert.ToByte(currentSysTime.Minute);
+                time[7] = Convert.ToByte(currentSysTime.Second);
                 Console.WriteLine("set year " + time[2]);
                 Console.WriteLine("set month " + time[3]);
                 Console.WriteLine("set day " + time[4]);
@@ -912,7 +906,7 @@ namespace BellaTor
                     for (int i = journeybytes.Length; i < len - journeybytes.Length; i++)
                         journey[index + i] = 0x00;
                 }
-                journey[Convert.ToByte(len + 1)] = CRC.ADD2(journey.Take(Convert.ToByte(len + 1)).ToArray());
+                journey[len + 1] = CRC.ADD2(journey.Take(len + 1).ToArray());
 
                 res = Send(journey, out result);
                 if (res == "Success")
@@ -944,7 +938,7 @@ namespace BellaTor
                     for (int i = companywebbytes.Length; i < len - companywebbytes.Length; i++)
                         companyweb[index + i] = 0x00;
                 }
-                companyweb[Convert.ToByte(len + 1)] = CRC.ADD2(companyweb.Take(Convert.ToByte(len + 1)).ToArray());
+                companyweb[len + 1] = CRC.ADD2(companyweb.Take(len + 1).ToArray());
 
                 res = Send(companyweb, out result);
                 if (res == "Success")
