@@ -15,42 +15,41 @@ namespace BellaTor
             try
             {
 
-                string aa = Newtonsoft.Json.JsonConvert.SerializeObject(m);
+                string text = Newtonsoft.Json.JsonConvert.SerializeObject(m);
 
-                string ss = filename;
+                string path = filename;
 
                 // getbyname and getbypath must run with the same flag value to read this back.
                 if (Program.datajiamiflag)
-                    aa = Util.RsaEncrypt(aa);
+                    text = Util.RsaEncrypt(text);
                 if (string.IsNullOrEmpty(filename))
                 {
                     int ct = m.data.Count();
                     //生成文件名
-                    ss = m.sysinfo.xlh + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
-                    name = ss;
+                    name = m.sysinfo.xlh + "_" + DateTime.Now.ToString("yyyyMMddHHmmss");
 
-                    mfile mmm = new mfile();
-                    mmm.filename = ss;
-                    ss = Program.filepath + ss + Program.filehouzui;
+                    mfile mf = new mfile();
+                    mf.filename = name;
+                    path = Program.filepath + name + Program.filehouzui;
 
-                    mmm.devicetype = m.sysinfo.sblx;
+                    mf.devicetype = m.sysinfo.sblx;
                     if (ct > 0)
                     {
-                        mmm.begintime = m.data[0].time;
-                        mmm.endtime = m.data[m.data.Count - 1].time;
-                        mmm.recordcount = m.data.Count;
+                        mf.begintime = m.data[0].time;
+                        mf.endtime = m.data[m.data.Count - 1].time;
+                        mf.recordcount = m.data.Count;
 
-                    mmm.td1tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td1v), m.data.Min(x => x.td1v), m.data.Average(x => x.td1v));
-                    mmm.td2tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td2v), m.data.Min(x => x.td2v), m.data.Average(x => x.td2v));
+                    mf.td1tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td1v), m.data.Min(x => x.td1v), m.data.Average(x => x.td1v));
+                    mf.td2tjinfo = string.Format("max:{0},min:{1},avg:{2}", m.data.Max(x => x.td2v), m.data.Min(x => x.td2v), m.data.Average(x => x.td2v));
                     }
 
 
-                    mmm.note = "";
-                    Sqlite.addfile(mmm);
+                    mf.note = "";
+                    Sqlite.addfile(mf);
                 }
 
 
-                System.IO.File.WriteAllText(ss, aa);
+                System.IO.File.WriteAllText(path, text);
             }
             catch (Exception ex)
             {
@@ -71,24 +70,24 @@ namespace BellaTor
         public static DLKFile getbyname(string name)
         {
             // Plain concatenation, so filepath must end with a separator.
-            string ss = Program.filepath + name + Program.filehouzui;
+            string path = Program.filepath + name + Program.filehouzui;
 
-            string aa = System.IO.File.ReadAllText(ss);
+            string text = System.IO.File.ReadAllText(path);
 
-            string bb=Program.datajiamiflag ? Util.RsaDecrypt(aa) : aa;
+            string json=Program.datajiamiflag ? Util.RsaDecrypt(text) : text;
 
-            DLKFile m=Newtonsoft.Json.JsonConvert.DeserializeObject<DLKFile>(bb);
+            DLKFile m=Newtonsoft.Json.JsonConvert.DeserializeObject<DLKFile>(json);
             return m;
 
         }
 
         public static DLKFile getbypath(string filePath)
         {
-            string aa = System.IO.File.ReadAllText(filePath);
+            string text = System.IO.File.ReadAllText(filePath);
 
-            string bb = Program.datajiamiflag ? Util.RsaDecrypt(aa) : aa;
+            string json = Program.datajiamiflag ? Util.RsaDecrypt(text) : text;
 
-            DLKFile m = Newtonsoft.Json.JsonConvert.DeserializeObject<DLKFile>(bb);
+            DLKFile m = Newtonsoft.Json.JsonConvert.DeserializeObject<DLKFile>(json);
             return m;
 
         }
