@@ -54,17 +54,17 @@ namespace BellaTor
 
             // Adds 6 slots per page, one for each header cell on a page, and divides again by the
             // page size including those slots (c + 6). For 1000 readings: 1000 + 3*6 = 1018, and
-            // 1018 / 348 = 2 remainder 322, so mmm = 3.
+            // 1018 / 348 = 2 remainder 322, so pagecount = 3.
             int td2count = datacount + ycount * 6;
 
             // With no readings every term is 0, so ycount ends at 0 and no data pages are written.
-            int mmm = td2count / (c + 6);//总页数
-            if (td2count % (c + 6) != 0) mmm++;
+            int pagecount = td2count / (c + 6);//总页数
+            if (td2count % (c + 6) != 0) pagecount++;
 
             // The final ycount sets how many data pages AddDataTable1/2 loop over. The same value
             // is also handed to the page event, so both must be computed before the writer is
             // created.
-            ycount = mmm;
+            ycount = pagecount;
 
 
 
@@ -125,17 +125,17 @@ namespace BellaTor
 
             BaseFont bfChinese = BaseFont.CreateFont(Program.fontfilename, BaseFont.IDENTITY_H, BaseFont.NOT_EMBEDDED);
 
-            string aa = "数据报告";
+            string title = "数据报告";
             if (!Program.ischinese)
-                aa = "DATA REPORT";
-            Paragraph titlePara = new Paragraph(aa, new iTextSharp.text.Font(bfChinese, 26)) { Alignment = Element.ALIGN_LEFT };
+                title = "DATA REPORT";
+            Paragraph titlePara = new Paragraph(title, new iTextSharp.text.Font(bfChinese, 26)) { Alignment = Element.ALIGN_LEFT };
             PdfPCell titleCell = new PdfPCell(titlePara) { Border = 0, PaddingBottom = 3f, PaddingLeft = 10f }; // 控制底部边距
             table.AddCell(titleCell);
 
-            string aa1 = "创建时间";
+            string createdlabel = "创建时间";
             if (!Program.ischinese)
-                aa1 = "Created Date";
-            table.AddCell(new PdfPCell(new Phrase($"{aa1} {_createTime:yyyy/MM/dd HH:mm:ss}", font)) { Border = 0, HorizontalAlignment = Element.ALIGN_LEFT, VerticalAlignment = Element.ALIGN_BOTTOM });
+                createdlabel = "Created Date";
+            table.AddCell(new PdfPCell(new Phrase($"{createdlabel} {_createTime:yyyy/MM/dd HH:mm:ss}", font)) { Border = 0, HorizontalAlignment = Element.ALIGN_LEFT, VerticalAlignment = Element.ALIGN_BOTTOM });
             table.AddCell(CreateCellhavebottom("", font, 2));
             table.AddCell(CreateCell("All times show are based on GMT +08 And 24-Hour clock [YY/MM/DD HH:MM:SS]", font, 2));
 
@@ -146,113 +146,113 @@ namespace BellaTor
             doc.Add(phraph);
             // 设备信息
             table = new PdfPTable(4) { WidthPercentage = 100 };
-            string strAA = "设备信息";
+            string deviceinfo = "设备信息";
             if (!Program.ischinese)
-                strAA = "Device Information";
-            table.AddCell(CreateCellHead1(strAA, boldFont, 4));
-            string aabb = "设备类型";
+                deviceinfo = "Device Information";
+            table.AddCell(CreateCellHead1(deviceinfo, boldFont, 4));
+            string devicetype = "设备类型";
             if (!Program.ischinese)
-                aabb = "Device Type";
-            table.AddCell(CreateCell(aabb, font));
+                devicetype = "Device Type";
+            table.AddCell(CreateCell(devicetype, font));
             table.AddCell(CreateCell(model.sysinfo.sblx, font));
-            string aabbcc = "固件版本";
+            string firmware = "固件版本";
             if (!Program.ischinese)
-                aabbcc = "Firmware Ver";
-            table.AddCell(CreateCell(aabbcc, font));
+                firmware = "Firmware Ver";
+            table.AddCell(CreateCell(firmware, font));
             table.AddCell(CreateCell(model.sysinfo.softver, font));
-            string aabbccd = "设备系列号";
+            string serialnumber = "设备系列号";
             if (!Program.ischinese)
-                aabbccd = "Serial Number";
-            table.AddCell(CreateCell(aabbccd, font));
+                serialnumber = "Serial Number";
+            table.AddCell(CreateCell(serialnumber, font));
             table.AddCell(CreateCell(model.sysinfo.xlh, font));
-            string aabbccddee = "记录间隔";
+            string loginterval = "记录间隔";
             if (!Program.ischinese)
-                aabbccddee= "Log Interval";
-            table.AddCell(CreateCell(aabbccddee, font));
-            string ddd = "秒";
+                loginterval= "Log Interval";
+            table.AddCell(CreateCell(loginterval, font));
+            string intervalunit = "秒";
             if (!Program.ischinese)
-                ddd = "s";
-            table.AddCell(CreateCell($"{model.sysinfo.caiyangtime}{ddd}", font));
-            string aggg = "开始模式";
+                intervalunit = "s";
+            table.AddCell(CreateCell($"{model.sysinfo.caiyangtime}{intervalunit}", font));
+            string startmode = "开始模式";
             if (!Program.ischinese)
-                aggg = "Start Mode";
-            table.AddCell(CreateCell(aggg, font));
+                startmode = "Start Mode";
+            table.AddCell(CreateCell(startmode, font));
             table.AddCell(CreateCell(model.sysinfo.enmodelstr, font));
 
-            string aggg1 = "停止模式";
+            string stopmode = "停止模式";
             if (!Program.ischinese)
-                aggg1 = "Stop Mode";
-            table.AddCell(CreateCell(aggg1, font));
+                stopmode = "Stop Mode";
+            table.AddCell(CreateCell(stopmode, font));
             table.AddCell(CreateCell(model.sysinfo.stopmodelstr, font));
-            string aggg2 = "启动延时";
+            string startdelay = "启动延时";
             if (!Program.ischinese)
-                aggg2 = "Start Delay";
-            table.AddCell(CreateCell(aggg2, font));
-            string aa3 = "秒";
+                startdelay = "Start Delay";
+            table.AddCell(CreateCell(startdelay, font));
+            string delayunit = "秒";
             if (!Program.ischinese)
-                aa3 = "s";
-            table.AddCell(CreateCell($"{model.sysinfo.enystime}{aa3}", font));
-            string aggg4 = "描述信息";
+                delayunit = "s";
+            table.AddCell(CreateCell($"{model.sysinfo.enystime}{delayunit}", font));
+            string description = "描述信息";
             if (!Program.ischinese)
-                aggg4 = "Description";
-            table.AddCell(CreateCell(aggg4, font));
+                description = "Description";
+            table.AddCell(CreateCell(description, font));
             table.AddCell(CreateCell(model.sysinfo.roadnote, font));
 
             doc.Add(table);
 
             // 记录统计
             table = new PdfPTable(4) { WidthPercentage = 100 };
-            string mmbb = "记录统计";
+            string logsummary = "记录统计";
             if (!Program.ischinese)
-                mmbb = "Log Summary";
-            table.AddCell(CreateCellHead1(mmbb, boldFont, 4));
-            string mmbb1 = "最大值";
+                logsummary = "Log Summary";
+            table.AddCell(CreateCellHead1(logsummary, boldFont, 4));
+            string max = "最大值";
             if (!Program.ischinese)
-                mmbb1 = "Max";
-            table.AddCell(CreateCell(mmbb1, font));
+                max = "Max";
+            table.AddCell(CreateCell(max, font));
             table.AddCell(CreateCell(mtjfx.m.max, font));
-            string mmbb2 = "起始时间";
+            string firstpointtime = "起始时间";
             if (!Program.ischinese)
-                mmbb2 = "First Point Time";
-            table.AddCell(CreateCell(mmbb2, font));
+                firstpointtime = "First Point Time";
+            table.AddCell(CreateCell(firstpointtime, font));
             table.AddCell(CreateCell(mtjfx.firstsj, font));
-            string mmbb3 = "最小值";
+            string min = "最小值";
             if (!Program.ischinese)
-                mmbb3 = "Min";
-            table.AddCell(CreateCell(mmbb3, font));
+                min = "Min";
+            table.AddCell(CreateCell(min, font));
             table.AddCell(CreateCell(mtjfx.m.min, font));
-            string mmbb4 = "停止时间";
+            string stoptime = "停止时间";
             if (!Program.ischinese)
-                mmbb4 = "Stop Time";
-            table.AddCell(CreateCell(mmbb4, font));
+                stoptime = "Stop Time";
+            table.AddCell(CreateCell(stoptime, font));
             table.AddCell(CreateCell(mtjfx.endsj, font));
-            string mmbb5 = "平均值";
+            string average = "平均值";
             if (!Program.ischinese)
-                mmbb5 = "Average";
-            table.AddCell(CreateCell(mmbb5, font));
+                average = "Average";
+            table.AddCell(CreateCell(average, font));
             table.AddCell(CreateCell(mtjfx.m.avg, font));
-            string mmbb6 = "运行时间";
+            string triplength = "运行时间";
             if (!Program.ischinese)
-                mmbb6 = "Trip Length";
-            table.AddCell(CreateCell(mmbb6, font));
+                triplength = "Trip Length";
+            table.AddCell(CreateCell(triplength, font));
             table.AddCell(CreateCell(mtjfx.recordsjrange, font));
-            string mmbb7 = "平均动力学温度";
+            string mkt = "平均动力学温度";
             if (!Program.ischinese)
-                mmbb7 = "Mkt";
-            table.AddCell(CreateCell(mmbb7, font));
+                mkt = "Mkt";
+            table.AddCell(CreateCell(mkt, font));
             table.AddCell(CreateCell(mtjfx.m.mkt, font));
-            string mmbb8 = "记录条数";
+            string pointcount = "记录条数";
             if (!Program.ischinese)
-                mmbb8 = "Number of Points";
-            table.AddCell(CreateCell(mmbb8, font));
+                pointcount = "Number of Points";
+            table.AddCell(CreateCell(pointcount, font));
             table.AddCell(CreateCell(mtjfx.datacount, font));
             doc.Add(table);
             // Mark事件
             table = new PdfPTable(4) { WidthPercentage = 100 };
-            string aaaa = "Mark事件";
+            string marktext = "Mark事件";
             if (!Program.ischinese)
-                aaaa = "Marked Events";
-            table.AddCell(CreateCellHead1(aaaa, boldFont, 4));
+                marktext = "Marked Events";
+            table.AddCell(CreateCellHead1(marktext, boldFont, 4));
             // Each mark is shown as index, time and the first channel's value with its unit. The
             // second value is added only for two-channel devices, so item.Value must hold at least
             // two entries in that case. Each entry spans 2 of the 4 columns, giving two marks per
@@ -262,8 +262,8 @@ namespace BellaTor
                 int i = 1;
                 foreach (KeyValuePair<DateTime, List<float>> item in model.mark)
                 {
-                    aaaa = $"{i++}:{item.Key} {item.Value[0]}{model.sysinfo.gettd1dw()}" + ((model.sysinfo.gettdcount() > 1) ? $"{item.Value[1]}{model.sysinfo.gettd2dw()}" : "");
-                    table.AddCell(CreateCell(aaaa, font, 2));
+                    marktext = $"{i++}:{item.Key} {item.Value[0]}{model.sysinfo.gettd1dw()}" + ((model.sysinfo.gettdcount() > 1) ? $"{item.Value[1]}{model.sysinfo.gettd2dw()}" : "");
+                    table.AddCell(CreateCell(marktext, font, 2));
                 }
             }
 
@@ -273,37 +273,37 @@ namespace BellaTor
 
             // 报警阈值
             table = new PdfPTable(7) { WidthPercentage = 100 };
-            string aaaa6 = "报警阈值";
+            string alarmcondition = "报警阈值";
             if (!Program.ischinese)
-                aaaa6 = "Alarm Condition";
-            table.AddCell(CreateCellhavebottom(aaaa6, font));
-            string aaaa1 = "报警延迟";
+                alarmcondition = "Alarm Condition";
+            table.AddCell(CreateCellhavebottom(alarmcondition, font));
+            string alarmdelay = "报警延迟";
             if (!Program.ischinese)
-                aaaa1 = "Alarm Delay";
-            table.AddCell(CreateCellhavebottom(aaaa1, font));
-            string aaaa2 = "起始时间";
+                alarmdelay = "Alarm Delay";
+            table.AddCell(CreateCellhavebottom(alarmdelay, font));
+            string alarmfirsttime = "起始时间";
             if (!Program.ischinese)
-                aaaa2 = "First Point Time";
-            table.AddCell(CreateCellhavebottom(aaaa2, font,2));
-            string aaaa3 = "超限时间";
+                alarmfirsttime = "First Point Time";
+            table.AddCell(CreateCellhavebottom(alarmfirsttime, font,2));
+            string violationtime = "超限时间";
             if (!Program.ischinese)
-                aaaa3 = "Time of Violations";
-            table.AddCell(CreateCellhavebottom(aaaa3, font));
-            string aaaa4 = "超限次数";
+                violationtime = "Time of Violations";
+            table.AddCell(CreateCellhavebottom(violationtime, font));
+            string violationcount = "超限次数";
             if (!Program.ischinese)
-                aaaa4 = "No. of Violations";
-            table.AddCell(CreateCellhavebottom(aaaa4, font));
-            string aaaa5 = "状态";
+                violationcount = "No. of Violations";
+            table.AddCell(CreateCellhavebottom(violationcount, font));
+            string status = "状态";
             if (!Program.ischinese)
-                aaaa5 = "Status";
-            table.AddCell(CreateCellhavebottom(aaaa5, font));
+                status = "Status";
+            table.AddCell(CreateCellhavebottom(status, font));
             doc.Add(table);
 
             table = new PdfPTable(7) { WidthPercentage = 100 };
-            string aaa = "高于";
+            string over = "高于";
             if (!Program.ischinese)
-                aaa = "Over";
-            table.AddCell(CreateCell("H(" + aaa + ")" + model.sysinfo.td1sx + model.sysinfo.gettd1dw(), font));
+                over = "Over";
+            table.AddCell(CreateCell("H(" + over + ")" + model.sysinfo.td1sx + model.sysinfo.gettd1dw(), font));
             table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
             // Null statistics are shown as empty cells instead of being passed to Phrase.
             table.AddCell(CreateCell(mtjfx.m.h_firstpointtime1 ?? "", font, 2));
@@ -313,10 +313,10 @@ namespace BellaTor
             doc.Add(table);
 
             table = new PdfPTable(7) { WidthPercentage = 100 };
-            string aaa1 = "理想区间";
+            string ideal = "理想区间";
             if (!Program.ischinese)
-                aaa1 = "Ideal";
-            table.AddCell(CreateCell(aaa1, font));
+                ideal = "Ideal";
+            table.AddCell(CreateCell(ideal, font));
             table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
             table.AddCell(CreateCell(mtjfx.m.i_firstpointtime1 ?? "", font, 2));
             table.AddCell(CreateCell(Util.ConvertSeconds(mtjfx.m.i_timeofviolation1) ?? "", font));
@@ -325,10 +325,10 @@ namespace BellaTor
             doc.Add(table);
 
             table = new PdfPTable(7) { WidthPercentage = 100 };
-            string aaa2 = "低于";
+            string below = "低于";
             if (!Program.ischinese)
-                aaa2 = "Below";
-            table.AddCell(CreateCell("L(" + aaa2 + ")" + model.sysinfo.td1xx + model.sysinfo.gettd1dw(), font));
+                below = "Below";
+            table.AddCell(CreateCell("L(" + below + ")" + model.sysinfo.td1xx + model.sysinfo.gettd1dw(), font));
             table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
             table.AddCell(CreateCell(mtjfx.m.l_firstpointtime1 ?? "", font, 2));
             table.AddCell(CreateCell(Util.ConvertSeconds(mtjfx.m.l_timeofviolation1) ?? "", font));
@@ -343,10 +343,10 @@ namespace BellaTor
             if (model.sysinfo.gettdcount() > 1)
             {
                 table = new PdfPTable(7) { WidthPercentage = 100 };
-                string aaac = "高于";
+                string over2 = "高于";
                 if (!Program.ischinese)
-                    aaac = "Over";
-                table.AddCell(CreateCell("H(" + aaac + ")" + model.sysinfo.td2sx + model.sysinfo.gettd2dw(), font));
+                    over2 = "Over";
+                table.AddCell(CreateCell("H(" + over2 + ")" + model.sysinfo.td2sx + model.sysinfo.gettd2dw(), font));
                 table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
                 table.AddCell(CreateCell(mtjfx.m.h_firstpointtime2 ?? "", font, 2));
                 table.AddCell(CreateCell(Util.ConvertSeconds(mtjfx.m.h_timeofviolation2) ?? "", font));
@@ -355,10 +355,10 @@ namespace BellaTor
                 doc.Add(table);
 
                 table = new PdfPTable(7) { WidthPercentage = 100 };
-                string aaac1 = "理想区间";
+                string ideal2 = "理想区间";
                 if (!Program.ischinese)
-                    aaac1 = "Ideal";
-                table.AddCell(CreateCell(aaac1, font));
+                    ideal2 = "Ideal";
+                table.AddCell(CreateCell(ideal2, font));
                 table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
                 table.AddCell(CreateCell(mtjfx.m.i_firstpointtime2 ?? "", font, 2));
                 table.AddCell(CreateCell(Util.ConvertSeconds(mtjfx.m.i_timeofviolation2) ?? "", font));
@@ -367,10 +367,10 @@ namespace BellaTor
                 doc.Add(table);
 
                 table = new PdfPTable(7) { WidthPercentage = 100 };
-                string aaac2 = "低于";
+                string below2 = "低于";
                 if (!Program.ischinese)
-                    aaac2 = "Below";
-                table.AddCell(CreateCell("L(" + aaac2 + ")" + model.sysinfo.td2xx + model.sysinfo.gettd2dw(), font));
+                    below2 = "Below";
+                table.AddCell(CreateCell("L(" + below2 + ")" + model.sysinfo.td2xx + model.sysinfo.gettd2dw(), font));
                 table.AddCell(CreateCell($"{model.sysinfo.alarmystime}s", font));
                 table.AddCell(CreateCell(mtjfx.m.l_firstpointtime2 ?? "", font, 2));
                 table.AddCell(CreateCell(Util.ConvertSeconds(mtjfx.m.l_timeofviolation2) ?? "", font));
@@ -405,20 +405,20 @@ namespace BellaTor
         /// </summary>
         private void AddHeader(PdfPTable table)
         {
-            string aaac1 = "   日期  时间  ℃ ";
+            string header = "   日期  时间  ℃ ";
             if (!Program.ischinese)
             {
-                aaac1 = aaac1.Replace("日期", "Date").Replace("时间", "Time");
+                header = header.Replace("日期", "Date").Replace("时间", "Time");
             }
             if (model.sysinfo.gettdcount() > 1)
             {
-                aaac1 = "   时间    ℃  %RH";
+                header = "   时间    ℃  %RH";
                 if (!Program.ischinese)
                 {
-                    aaac1 = aaac1.Replace("时间", "Date/Time");
+                    header = header.Replace("时间", "Date/Time");
                 }
             }
-            PdfPCell cell = new PdfPCell(new Phrase(aaac1, ChFont8));
+            PdfPCell cell = new PdfPCell(new Phrase(header, ChFont8));
             table.AddCell(cell);
         }
 
@@ -770,9 +770,9 @@ namespace BellaTor
         private void AddDataQianzhu(Document doc, iTextSharp.text.Font boldFont, iTextSharp.text.Font font)
         {
             PdfPTable dataQianzhuTable = new PdfPTable(5) { WidthPercentage = 100 };
-            string bbb = Language.GetMessage("dataqianzhu", "数字签名");
+            string title = Language.GetMessage("dataqianzhu", "数字签名");
             dataQianzhuTable.WidthPercentage = 100;
-            PdfPCell cell1= CreateCellHead1(bbb, boldFont, 5);
+            PdfPCell cell1= CreateCellHead1(title, boldFont, 5);
             cell1.PaddingTop = 5;
             cell1.PaddingBottom = 5;
             dataQianzhuTable.AddCell(cell1);
@@ -805,9 +805,9 @@ namespace BellaTor
         private void AddLog(Document doc,iTextSharp.text.Font boldFont, iTextSharp.text.Font font)
         {
             PdfPTable LogTable = new PdfPTable(5) { WidthPercentage = 100 };
-            string bbb = Language.GetMessage("shenji", "审计");
+            string title = Language.GetMessage("shenji", "审计");
             LogTable.WidthPercentage = 100;
-            PdfPCell cell1 = CreateCellHead1(bbb, boldFont, 5);
+            PdfPCell cell1 = CreateCellHead1(title, boldFont, 5);
             cell1.PaddingTop = 5;
             cell1.PaddingBottom = 5;
             LogTable.AddCell(cell1);
