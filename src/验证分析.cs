@@ -143,7 +143,7 @@ namespace BellaTor
                     // The work runs inside the 操作中 dialog's callback. The dialog is shown on the UI
                     // thread (Mono's X11 driver hangs when two threads drive windows); its modal loop
                     // handles the Invoke calls made by ts and LoadData, and this thread waits.
-                    操作中 dd = new 操作中(() =>
+                    操作中 frm = new 操作中(() =>
                     {
                         int d = files.Length;
                         int i = 1;
@@ -225,7 +225,7 @@ namespace BellaTor
                             LoadData(datalist.Values.ToList(), ltj);
                         }
                     }, "");
-                    this.Invoke(new MethodInvoker(() => dd.ShowDialog()));
+                    this.Invoke(new MethodInvoker(() => frm.ShowDialog()));
                 }
                 catch (Exception e1)
                 {
@@ -563,10 +563,10 @@ namespace BellaTor
         private void button导出验证报告_Click(object sender, EventArgs e)
         {
             int outtype = 0;//1:温度 2:湿度 3:温度和湿度
-            数据验证类型 ss = new 数据验证类型();
-            if (ss.ShowDialog() == DialogResult.Yes)
+            数据验证类型 frm = new 数据验证类型();
+            if (frm.ShowDialog() == DialogResult.Yes)
             {
-                outtype = ss.flag;
+                outtype = frm.flag;
             }
             if (outtype == 0) return;
             SaveFileDialog sv = new SaveFileDialog();
@@ -598,7 +598,7 @@ namespace BellaTor
                         Aspose.Cells.Style style0 = new Aspose.Cells.Style();
                         style0.Font.Name = "宋体";
                         style0.HorizontalAlignment = Aspose.Cells.TextAlignmentType.Center;
-                        var ccc = workSheet.Cells;
+                        var cells = workSheet.Cells;
                         int start = 1;
                         // The header columns come from datalist, while the data rows come from
                         // tempdatalist. Both hold one entry per loaded file in the same order.
@@ -607,87 +607,87 @@ namespace BellaTor
                             // In mode 3, each file's header spans two merged columns, one for
                             // temperature and one for humidity.
                             if (outtype == 3)
-                                ccc.Merge(0, start, 1, 2);
-                            ccc[0, start].PutValue(dlkfile.sysinfo.xlh);
-                            ccc[0, start].SetStyle(style0);
+                                cells.Merge(0, start, 1, 2);
+                            cells[0, start].PutValue(dlkfile.sysinfo.xlh);
+                            cells[0, start].SetStyle(style0);
                             if (outtype == 3)
                                 start += 2;
                             else start++;
                         }
                         if (outtype == 3)
-                            ccc.Merge(0, start, 1, 2);
-                        ccc[0, start].PutValue("最大");
-                        ccc[0, start].SetStyle(style0);
+                            cells.Merge(0, start, 1, 2);
+                        cells[0, start].PutValue("最大");
+                        cells[0, start].SetStyle(style0);
                         if (outtype == 3)
                             start += 2;
                         else start++;
                         if (outtype == 3)
-                            ccc.Merge(0, start, 1, 2);
-                        ccc[0, start].PutValue("最小");
-                        ccc[0, start].SetStyle(style0);
+                            cells.Merge(0, start, 1, 2);
+                        cells[0, start].PutValue("最小");
+                        cells[0, start].SetStyle(style0);
                         if (outtype == 3)
                             start += 2;
                         else start++;
                         if (outtype == 3)
-                            ccc.Merge(0, start, 1, 2);
-                        ccc[0, start].PutValue("平均值");
-                        ccc[0, start].SetStyle(style0);
+                            cells.Merge(0, start, 1, 2);
+                        cells[0, start].PutValue("平均值");
+                        cells[0, start].SetStyle(style0);
                         // Row 1 holds the sub-headers. start is reset to 1 so that it walks the
                         // same columns as row 0.
-                        ccc[1, 0].PutValue("时间");
-                        ccc[1, 0].SetStyle(style0);
+                        cells[1, 0].PutValue("时间");
+                        cells[1, 0].SetStyle(style0);
                         start = 1;
                         for (int i = 0; i < datalist.Count; i++)
                         {
                             switch (outtype)
                             {
                                 case 1:
-                                    ccc[1, start].PutValue("温度");
-                                    ccc[1, start++].SetStyle(style0);
+                                    cells[1, start].PutValue("温度");
+                                    cells[1, start++].SetStyle(style0);
                                     break;
                                 case 2:
-                                    ccc[1, start].PutValue("湿度");
-                                    ccc[1, start++].SetStyle(style0);
+                                    cells[1, start].PutValue("湿度");
+                                    cells[1, start++].SetStyle(style0);
                                     break;
                                 case 3:
-                                    ccc[1, start].PutValue("温度");
-                                    ccc[1, start++].SetStyle(style0);
-                                    ccc[1, start].PutValue("湿度");
-                                    ccc[1, start++].SetStyle(style0);
+                                    cells[1, start].PutValue("温度");
+                                    cells[1, start++].SetStyle(style0);
+                                    cells[1, start].PutValue("湿度");
+                                    cells[1, start++].SetStyle(style0);
                                     break;
                             }
                         }
                         switch (outtype)
                         {
                             case 1:
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
                                 break;
                             case 2:
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
                                 break;
                             case 3:
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("温度");
-                                ccc[1, start++].SetStyle(style0);
-                                ccc[1, start].PutValue("湿度");
-                                ccc[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("温度");
+                                cells[1, start++].SetStyle(style0);
+                                cells[1, start].PutValue("湿度");
+                                cells[1, start++].SetStyle(style0);
                                 break;
                         }
 
@@ -713,8 +713,8 @@ namespace BellaTor
                             min2 = 0;
                             avg2 = 0;
                             firstnumber = true;
-                            ccc[rowstart, 0].PutValue(dtime.ToString("yyyy-MM-dd HH:mm:ss"));
-                            ccc[rowstart, 0].SetStyle(style0);
+                            cells[rowstart, 0].PutValue(dtime.ToString("yyyy-MM-dd HH:mm:ss"));
+                            cells[rowstart, 0].SetStyle(style0);
                             start = 1;
                             int shujucount = 0;
                             foreach (DLKFile dlkfile in tempdatalist)
@@ -782,18 +782,18 @@ namespace BellaTor
                                     switch (outtype)
                                     {
                                         case 1:
-                                            ccc[rowstart, start].PutValue(m.td1v.ToString("f1"));
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue(m.td1v.ToString("f1"));
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                         case 2:
-                                            ccc[rowstart, start].PutValue(m.td2v.ToString("f1"));
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue(m.td2v.ToString("f1"));
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                         case 3:
-                                            ccc[rowstart, start].PutValue(m.td1v.ToString("f1"));
-                                            ccc[rowstart, start++].SetStyle(style0);
-                                            ccc[rowstart, start].PutValue(m.td2v.ToString("f1"));
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue(m.td1v.ToString("f1"));
+                                            cells[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue(m.td2v.ToString("f1"));
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                     }
                                     // shujucount counts the files that have a reading at this
@@ -806,18 +806,18 @@ namespace BellaTor
                                     switch (outtype)
                                     {
                                         case 1:
-                                            ccc[rowstart, start].PutValue("");
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue("");
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                         case 2:
-                                            ccc[rowstart, start].PutValue("");
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue("");
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                         case 3:
-                                            ccc[rowstart, start].PutValue("");
-                                            ccc[rowstart, start++].SetStyle(style0);
-                                            ccc[rowstart, start].PutValue("");
-                                            ccc[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue("");
+                                            cells[rowstart, start++].SetStyle(style0);
+                                            cells[rowstart, start].PutValue("");
+                                            cells[rowstart, start++].SetStyle(style0);
                                             break;
                                     }
                                 }
@@ -834,37 +834,37 @@ namespace BellaTor
                             switch (outtype)
                             {
                                 case 1:
-                                    ccc[rowstart, start].PutValue(max1.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(max2.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(Math.Round(avg1 / shujucount, 1).ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(max1.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(max2.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(Math.Round(avg1 / shujucount, 1).ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
                                     break;
                                 case 2:
-                                    ccc[rowstart, start].PutValue(min1.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(min2.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(Math.Round(avg2 / shujucount, 1).ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(min1.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(min2.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(Math.Round(avg2 / shujucount, 1).ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
                                     break;
                                 case 3:
                                     // In mode 3 the order is highest temperature, highest
                                     // humidity, lowest temperature, lowest humidity, then the two
                                     // means. This matches the header pairs written above.
-                                    ccc[rowstart, start].PutValue(max1.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(min1.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(max2.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(min2.ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(Math.Round(avg1 / shujucount, 1).ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
-                                    ccc[rowstart, start].PutValue(Math.Round(avg2 / shujucount, 1).ToString("f1"));
-                                    ccc[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(max1.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(min1.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(max2.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(min2.ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(Math.Round(avg1 / shujucount, 1).ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
+                                    cells[rowstart, start].PutValue(Math.Round(avg2 / shujucount, 1).ToString("f1"));
+                                    cells[rowstart, start++].SetStyle(style0);
                                     break;
                             }
                             rowstart++;
