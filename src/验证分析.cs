@@ -344,7 +344,7 @@ namespace BellaTor
                     foreach (M_Record record in list[d].data)
                     {
                         // XDate converts the timestamp to an OLE day number, also used by the limit lines.
-                        double x = (double)new XDate(record.sj);
+                        double x = new XDate(record.sj);
                         double y = fxx == 1 ? record.td1v : record.td2v;
                         y = Math.Round(y, 1);//保留一位小数
                                              //求最大最小
@@ -919,11 +919,10 @@ namespace BellaTor
         private void button导出PDF_Click(object sender, EventArgs e)
         {
             string houzhui = "pdf";
-            string houzhui2 = "pdf";
             SaveFileDialog m_FileDialog = new SaveFileDialog();
             m_FileDialog.DefaultExt = houzhui;
             m_FileDialog.AddExtension = true;
-            m_FileDialog.Filter = houzhui2+" files(*."+houzhui+")|*."+houzhui;
+            m_FileDialog.Filter = houzhui+" files(*."+houzhui+")|*."+houzhui;
             if (m_FileDialog.ShowDialog() == DialogResult.OK)
             {
                 string path = m_FileDialog.FileName;
