@@ -41,15 +41,10 @@ namespace BellaTor
                  // Each reading fills one cell, so six calls fill exactly one row of six; a count
                  // not divisible by six leaves an incomplete row that PdfPTable does not output.
                  AddData(table,data);
-                 data = "24/20/27 15:00:00 25.60";
                 AddData(table, data);
-                 data = "24/20/27 15:00:00 25.60";
                 AddData(table, data);
-                 data = "24/20/27 15:00:00 25.60";
                 AddData(table, data);
-                 data = "24/20/27 15:00:00 25.60";
                 AddData(table, data);
-                data = "24/20/27 15:00:00 25.60";
                 AddData(table, data);
 
 
@@ -82,8 +77,7 @@ namespace BellaTor
         static void AddData(PdfPTable table, string content)
         {
             PdfPCell cell = new PdfPCell(new Phrase(content, ChFont7));
-            // 12 is the bitmask LEFT (4) + RIGHT (8).
-            cell.Border = 12; // 仅保留左右边框
+            cell.Border = Rectangle.LEFT_BORDER | Rectangle.RIGHT_BORDER; // 仅保留左右边框
             table.AddCell(cell);
         }
 
