@@ -74,7 +74,7 @@ namespace BellaTor
                     Sqlite.makedb();
                     if (!Directory.Exists(Program.filepath))
                     {
-                        DirectoryInfo di = Directory.CreateDirectory(Program.filepath);
+                        Directory.CreateDirectory(Program.filepath);
                     }
                     else
                     {
@@ -122,7 +122,7 @@ namespace BellaTor
 
                     }
                     // A language type of 0 selects Chinese; any other value selects English.
-                    Program.ischinese = Util.o2i(new Ini().ReadValue("language", "type")) == 0 ? true : false;
+                    Program.ischinese = Util.o2i(new Ini().ReadValue("language", "type")) == 0;
                     Application.Run(new 播放页());
                     // Keeps the mutex, and with it the lock, alive until the program ends.
                     GC.KeepAlive(m);
